@@ -125,7 +125,7 @@ public class Player_Movments : MonoBehaviour
 			}
 			// The weapon clip plays only if the weapon object under WeaponsHandel has a clip with
 			// that name.
-			if (((bool)((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation[WeaponAnimation]) && (!((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation).IsPlaying(WeaponAnimation))))
+			if (((bool)((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation)[WeaponAnimation] && (!((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation).IsPlaying(WeaponAnimation))))
 			{
 				((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation).Play(WeaponAnimation);
 			}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Show_Message : MonoBehaviour {
+public class Message : MonoBehaviour {
 
 	public  Transform   Text  ;
 
@@ -11,7 +11,7 @@ public class Show_Message : MonoBehaviour {
 	bool Showing_Message ;
 	bool Hide_Message ;
 
-	public Show_Message (){
+	public Message (){
 		ShowHideSpeed  =  0.005f;
 	}
 	
