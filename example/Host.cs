@@ -9,6 +9,7 @@ public class Host
 {
 	readonly TextWriter output;
 	GameObject hovered;
+	bool drawn;
 
 	public bool Quit { get; private set; }
 
@@ -20,12 +21,12 @@ public class Host
 		GamePlay.StopGame = GamePlay.StopPlayer = GamePlay.StopMusic = false;
 		Switch_Weapons.Selected_Weapon = 3;
 		Scenes.Register();
-		Engine.SceneLoaded += name => output.WriteLine("scene " + name);
+		Engine.SceneLoaded += name => { drawn = false; output.WriteLine("scene " + name); };
 	}
 
 	public void Start(string scene)
 	{
-		if (Engine.Scenes.ContainsKey(scene)) Engine.LoadScene(scene);
+		if (Engine.Scenes.ContainsKey(scene)) { Engine.LoadScene(scene); Frame(); }
 		else output.WriteLine("unknown scene " + scene);
 	}
 
@@ -33,6 +34,7 @@ public class Host
 	{
 		if (Quit) return;
 		if (hovered) hovered.SendMessage("OnMouseOver", null, SendMessageOptions.DontRequireReceiver);
+		drawn = true;
 		Engine.Frame();
 		if (Engine.QuitRequested && !Quit) { Quit = true; output.WriteLine("quit"); }
 	}
@@ -64,6 +66,8 @@ public class Host
 
 	void Pointer(string name, Action<GameObject> act)
 	{
+		// The pointer reaches a scene once its first frame is drawn.
+		if (!drawn) Frame();
 		GameObject target = GameObject.Find(name);
 		if (target) act(target);
 		else output.WriteLine("no active object " + name);
