@@ -55,7 +55,7 @@ public class Host
 			case "hold" when Enum.TryParse(arg, out KeyCode key): Input.SetKey(key, true); break;
 			case "release" when Enum.TryParse(arg, out KeyCode key): Input.SetKey(key, false); break;
 			case "tap" when Enum.TryParse(arg, out KeyCode key): Input.SetKey(key, true); Frame(); Input.SetKey(key, false); Frame(); break;
-			case "axis" when words.Length > 2 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value): Input.SetAxis(arg, value); break;
+			case "axis" when words.Length > 2 && float.TryParse(words[^1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value): Input.SetAxis(string.Join(" ", words[1..^1]), value); break;
 			case "hover": Pointer(arg, g => { hovered = g; g.SendMessage("OnMouseEnter", null, SendMessageOptions.DontRequireReceiver); }); break;
 			case "leave": Pointer(arg, g => { if (hovered == g) hovered = null; g.SendMessage("OnMouseExit", null, SendMessageOptions.DontRequireReceiver); }); break;
 			case "click": Pointer(arg, Click); break;

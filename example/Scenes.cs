@@ -8,7 +8,9 @@ public static partial class Scenes
 		Engine.Scenes["SplashScreen"] = SplashScreenScene;
 		Engine.Scenes["MainMenu"] = MainMenuScene;
 		Engine.Scenes["TheStory"] = TheStoryScene;
-		Engine.Scenes["Level_1"] = () => { };
+		Engine.Scenes["Level_1"] = Level_1Scene;
+		Engine.Scenes["Level_2"] = () => { };
+		RegisterResources();
 	}
 
 	static GameObject Make(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)

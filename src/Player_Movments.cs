@@ -340,16 +340,17 @@ public class Player_Movments : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// True while the upper body plays a one-off action such as shooting, reloading, getting hit or
-	/// falling; movement code then leaves Movement_Upper alone so the action is not cut short.
+	/// True while the upper body plays none of the one-off actions (shooting, reloading, weapon up,
+	/// getting hit, falling), so movement code may set Movement_Upper. False while one plays: it is
+	/// then left alone, not cut short, until CheckIfMovementDone ends it.
 	/// </summary>
 	public virtual bool ExceptTheseAnimations()
 	{
 		if (Movement_Upper == AnimationsNames.FallToGround || Movement_Upper == AnimationsNames.Hit || Movement_Upper == AnimationsNames.WeaponUp || Movement_Upper == AnimationsNames.Shoot || Movement_Upper == AnimationsNames.Shoot_A || Movement_Upper == AnimationsNames.Shoot_B || Movement_Upper == AnimationsNames.Reload)
 		{
-			return true;
+			return false;
 		}
-		return false;
+		return true;
 	}
 	
 	public virtual IEnumerator CheckIfMovementDone()

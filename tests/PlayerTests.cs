@@ -1,0 +1,107 @@
+using UnityEngine;
+using Xunit;
+
+public class PlayerTests
+{
+	static GameObject Player => GameObject.Find("Player");
+	static string Hud(string name) => GameObject.Find("GUI_Player").transform.Find(name).guiText.text;
+	static Player_Shooting Shooting => Player.GetComponent<Player_Shooting>();
+
+	// An idle werewolf of the first group, put in front of the player.
+	static EnemyController WolfAhead(float z)
+	{
+		EnemyController wolf = GameObject.Find("Wolf_1_2").GetComponent<EnemyController>();
+		wolf.transform.position = new Vector3(0, 1, z);
+		return wolf;
+	}
+
+	[Fact]
+	public void WalksRunsCrouchesJumpsAndLooks()
+	{
+		Play play = new Play("Level_1").Do("axis Vertical 1", "wait 1");
+		Assert.Equal(4, Player.transform.position.z, 0);
+		play.Do("hold LeftShift", "wait 1", "release LeftShift", "axis Vertical 0");
+		Assert.Equal(10, Player.transform.position.z, 0);
+		Assert.Contains("run_steps", play.Host.Show());
+
+		CharacterController controller = Player.GetComponent<CharacterController>();
+		play.Do("hold LeftControl", "wait 0.1");
+		Assert.Equal(1.3f, controller.height);
+		Assert.True(Player.transform.Find("ControllerPlayer").animation.IsPlaying("crouch_stand"));
+		play.Do("release LeftControl", "wait 0.5");
+		Assert.Equal(2, controller.height);
+
+		play.Do("tap Space");
+		Assert.True(Player.transform.position.y > 1.05f);
+		play.Do("wait 1");
+		Assert.Equal(1, Player.transform.position.y, 1);
+
+		play.Do("axis Mouse X 1", "wait 0.1", "axis Mouse X 0", "axis Mouse Y 1", "wait 0.1", "axis Mouse Y 0");
+		Assert.Equal(50, Player.transform.eulerAngles().y, 0);
+		Assert.Equal(60, Player.transform.Find("RotationController").GetComponent<MouseLook>().rotationY);
+		Assert.Equal("100", Hud("Player_Health"));
+	}
+
+	[Fact]
+	public void ALongFallHurtsAndFallingOutOfTheWorldKills()
+	{
+		Play play = new Play("Level_1").Do("axis Horizontal -1", "wait 3", "axis Horizontal 0");
+		Assert.Equal(-4, Player.transform.position.y, 1);
+		Assert.Equal("90", Hud("Player_Health"));
+
+		play = new Play("Level_1").Do("axis Horizontal 1", "wait 8");
+		Assert.True(Player.transform.position.y < -50);
+		Assert.Equal("0", Hud("Player_Health"));
+		Assert.True(GamePlay.StopGame);
+	}
+
+	[Fact]
+	public void HurtShowsBloodThenDiesRevivesTwiceAndTheThirdDeathRestartsTheLevel()
+	{
+		Play play = new Play("Level_1");
+		Player.SendMessage("GetDamage", 30, SendMessageOptions.RequireReceiver);
+		play.Do("wait 0.02");
+		Assert.Equal("70", Hud("Player_Health"));
+		Assert.True(GameObject.Find("Blood_Screen").guiTexture.enabled);
+		play.Do("wait 0.3");
+		Assert.False(GameObject.Find("Blood_Screen").guiTexture.enabled);
+
+		foreach (string message in new[] { "Died_1", "Died_2" })
+		{
+			Player.SendMessage("GetDamage", 100, SendMessageOptions.RequireReceiver);
+			play.Do("wait 2.5");
+			Assert.True(GamePlay.StopGame);
+			Assert.Contains("GUI_DiedMessage: Textures/Messages/" + message, play.Host.Show());
+			play.Do("wait 4");
+			Assert.False(GamePlay.StopGame);
+			Assert.Equal("100", Hud("Player_Health"));
+		}
+		Player.SendMessage("GetDamage", 100, SendMessageOptions.RequireReceiver);
+		play.Do("wait 6.5");
+		Assert.Equal(2, play.Output.ToString().Split("scene Level_1").Length - 1);
+		Assert.False(GamePlay.StopGame);
+	}
+
+	[Fact]
+	public void AnExplosionKnocksThePlayerBack()
+	{
+		Play play = new Play("Level_1");
+		UnityScript.Lang.Array info = new UnityScript.Lang.Array();
+		info.Add(new Vector3(0, 1, 2));
+		info.Add(20);
+		info.Add(3f);
+		Player.SendMessage("Explosion_effect", info, SendMessageOptions.RequireReceiver);
+		play.Do("wait 0.2");
+		Assert.Equal("80", Hud("Player_Health"));
+		Assert.True(GamePlay.StopPlayer);
+		Assert.True(Player.transform.position.z < -1);
+		play.Do("wait 1.5");
+		Assert.False(GamePlay.StopPlayer);
+		Assert.False(Player.GetComponent<Player_Damages>().Hitting);
+	}
+}
+
+static class TransformExtensions
+{
+	public static Vector3 eulerAngles(this Transform t) => t.rotation.eulerAngles;
+}
