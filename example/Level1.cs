@@ -27,7 +27,7 @@ public static partial class Scenes
 		EnemyController enemy = wolf.AddComponent<EnemyController>();
 		enemy.Blood = ((GameObject)Engine.Assets["Effects/Blood"]).transform;
 		// Lower than the script's 100, so that a bite does not kill a soldier or the player at once.
-		enemy.DamagePower = 20;
+		enemy.DamagePower = 10;
 		enemy.Sound_Attack = Sound("wolf_attack", 0.8f);
 		enemy.Sound_Die = Sound("wolf_die", 1.5f);
 		return wolf;
@@ -39,6 +39,9 @@ public static partial class Scenes
 		if (tagged) soldier.tag = "PCPlayer";
 		Clips(soldier, ("SVD_stand", 1, true), ("SVD_shoot", 0.2f, true), ("run", 0.6f, true), ("SVD_reload", 1, false), ("die", 2, false));
 		soldier.AddComponent<AudioSource>();
+		GameObject head = Make("Head", soldier.transform, 0, 1.1f, 0);
+		head.tag = "CharacterHead";
+		head.AddComponent<SphereCollider>().radius = 0.25f;
 		PC_Player pc = soldier.AddComponent<PC_Player>();
 		pc.WeaponsHandel = Make("WeaponsHandel", soldier.transform, 0.3f, 0.5f, 0.5f).transform;
 		pc.Blood = ((GameObject)Engine.Assets["Effects/Blood"]).transform;
@@ -108,10 +111,13 @@ public static partial class Scenes
 		PC_Player[] cut1 = new PC_Player[4];
 		for (int i = 0; i < 4; i++) cut1[i] = Soldier("Soldier_1_" + (i + 1), soldiers1, V(-3 + 2 * i, 1, 20), true, false, soldierFire);
 		Transform enemies1 = Make("EnemiesGroups_1").transform;
+		// As many werewolves as soldiers: the level moves both groups a few a frame, and goes on
+		// when the werewolves' group is empty.
 		GameObject firstWolf = Wolf("Wolf_1_1", enemies1, V(-2, 1, 28));
 		Wolf("Wolf_1_2", enemies1, V(0, 1, 28));
 		Wolf("Wolf_1_3", enemies1, V(2, 1, 28));
-		CreateEnemy spawner1 = Spawner("GenerateEnemy_1", V(0, 1, 36), enemies, wolfPrefab, V(0, 1, 26));
+		Wolf("Wolf_1_4", enemies1, V(4, 1, 28));
+		CreateEnemy spawner1 = Spawner("GenerateEnemy_1", V(0, 1, 36), enemies, wolfPrefab, V(0, 1, 22));
 		GameObject block2 = Box("Block_2", null, V(0, -1, 14), V(40, 10, 0.5f));
 		GameObject block1 = Box("Block_1", null, V(0, -1, 38), V(40, 10, 0.5f));
 		GameObject gate1 = Gate("Gate_1", 40);
@@ -124,7 +130,7 @@ public static partial class Scenes
 		Transform enemies2 = Make("EnemiesGroups_2").transform;
 		Wolf("Wolf_2_1", enemies2, V(-2, 1, 58));
 		Wolf("Wolf_2_2", enemies2, V(2, 1, 58));
-		CreateEnemy spawner2 = Spawner("GenerateEnemy_2", V(0, 1, 64), enemies, wolfPrefab, V(0, 1, 54));
+		CreateEnemy spawner2 = Spawner("GenerateEnemy_2", V(0, 1, 64), enemies, wolfPrefab, V(0, 1, 52));
 		GameObject dragon = Dragon();
 		dragon.GetComponent<DragonController>().GUIBlood = dragonHealth;
 		GameObject gate2 = Gate("Gate_2", 84);

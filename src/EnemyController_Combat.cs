@@ -24,8 +24,10 @@ public partial class EnemyController : MonoBehaviour{
 		var Damage=int.Parse(ArrayInfo[0].ToString());
 		Health-=Damage;
 		Instantiate(Blood,transform.position,Quaternion.identity);
-		// Dies once: the die clip and sound play, it acts no more and goes when the clip ends.
+		// Dies once: the die clip and sound play, it acts no more, is no longer an enemy for the
+		// soldiers, and goes when the clip ends.
 		if(Health<=0){
+			tag="Untagged";
 			if(Target!=null && Target.tag=="PCPlayer") ((PC_Player)Target.GetComponent(typeof(PC_Player))).UnderAttack=false;
 			Target=null;
 			StartMoving=false;

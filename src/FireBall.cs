@@ -23,7 +23,7 @@ public class FireBall : MonoBehaviour{
 			if (!hitCollider)continue;
 			var distance =Vector3.Distance(transform.position,hitCollider.collider.transform.position);
 			if (hitCollider.tag=="PCPlayer" || hitCollider.tag=="Player")
-				hitCollider.collider.SendMessageUpwards("GetDamage",explosionDamage-distance,SendMessageOptions.DontRequireReceiver);
+				hitCollider.collider.SendMessageUpwards("GetDamage",(int)(explosionDamage-distance),SendMessageOptions.DontRequireReceiver);
 		}
 		var FX=(Transform)Instantiate(Explosion,transform.position,Quaternion.identity);
 		Object.Destroy(gameObject);

@@ -22,5 +22,16 @@ public class Play
 		return this;
 	}
 
+	// Runs frames until the condition holds, for at most that long; false if it never did.
+	public bool Until(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0; t < seconds; t += Engine.FrameTime)
+		{
+			if (condition()) return true;
+			Host.Frame();
+		}
+		return condition();
+	}
+
 	public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 }

@@ -210,7 +210,7 @@ namespace UnityEngine
 		{
 			for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized) f.SetValue(to, CopyValue(f.GetValue(from), map));
+					if (!f.IsDefined(typeof(NonSerializedAttribute), false)) f.SetValue(to, CopyValue(f.GetValue(from), map));
 		}
 
 		static object CopyValue(object value, Dictionary<object, object> map)
