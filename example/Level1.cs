@@ -98,6 +98,7 @@ public static partial class Scenes
 		Ground();
 		Transform player = Player(V(0, 1, 0));
 		MessagePanel();
+		PauseMenu();
 		GUITexture dragonHealth = Picture(Make("GUI_DragonHealth"), "Textures/Dragon_Health", new Rect(10, 680, 350, 20), false);
 		GUITexture loading = Picture(Make("GUI_LoadingScreen"), null, new Rect(0, 0, 1280, 720), false);
 

@@ -9,7 +9,7 @@ public static partial class Scenes
 		Engine.Scenes["MainMenu"] = MainMenuScene;
 		Engine.Scenes["TheStory"] = TheStoryScene;
 		Engine.Scenes["Level_1"] = Level_1Scene;
-		Engine.Scenes["Level_2"] = () => { };
+		Engine.Scenes["Level_2"] = Level_2Scene;
 		RegisterResources();
 	}
 

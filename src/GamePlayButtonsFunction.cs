@@ -56,10 +56,17 @@ public class GamePlayButtonsFunction : MonoBehaviour
             MenuManager.ShowOrHideWindow();
         else
             if (transform.name == "ConfirmStagesMenu_Yes")
+            {
+                // The pause flags are static and outlive the scene, so the game is resumed first.
+                MenuManager.ShowPauseMenu(false);
                 Application.LoadLevel(GoToLevelName);
+            }
         else
             if (transform.name == "ConfirmMainMenu_Yes")
+            {
+                MenuManager.ShowPauseMenu(false);
                 Application.LoadLevel(GoToLevelName);
+            }
         else
                 if (transform.name == "ConfirmExit_Yes")
                     Application.Quit();
