@@ -32,6 +32,7 @@ namespace UnityEngine
 		public static GameObject Asset(GameObject prefab)
 		{
 			foreach (Transform t in Tree(prefab.transform)) { t.gameObject.asset = true; objects.Remove(t.gameObject); }
+			Changed();
 			return prefab;
 		}
 
@@ -76,7 +77,7 @@ namespace UnityEngine
 			{
 				destroys.Remove(d);
 				if (d.target is GameObject g) Remove(g);
-				else if (d.target is Component c) { c.destroyed = true; c.go.components.Remove(c); }
+				else if (d.target is Component c) { c.destroyed = true; c.go.components.Remove(c); Changed(); }
 			}
 			inFrame = false;
 			frame++;
@@ -96,7 +97,15 @@ namespace UnityEngine
 		}
 
 		internal static IEnumerable<MonoBehaviour> Behaviours() => Components<MonoBehaviour>();
-		internal static List<T> Components<T>() => objects.ToList().SelectMany(g => g.components.OfType<T>()).ToList();
+		// Every component of a type, kept until an object or a component comes or goes.
+		static readonly Dictionary<Type, object> found = new Dictionary<Type, object>();
+		internal static void Changed() => found.Clear();
+
+		internal static List<T> Components<T>()
+		{
+			if (!found.TryGetValue(typeof(T), out object list)) found[typeof(T)] = list = objects.SelectMany(g => g.components.OfType<T>()).ToList();
+			return (List<T>)list;
+		}
 
 		static bool Live(MonoBehaviour b, bool needEnabled = true) => !b.destroyed && b.gameObject.activeInHierarchy && (b.enabled || !needEnabled);
 
@@ -109,6 +118,7 @@ namespace UnityEngine
 				objects.Remove(t.gameObject);
 			}
 			g.transform.SetParent(null);
+			Changed();
 		}
 
 		internal static void Wake(GameObject g)
@@ -199,6 +209,7 @@ namespace UnityEngine
 				Component n = (Component)Activator.CreateInstance(c.GetType());
 				n.go = copy;
 				copy.components.Add(n);
+				Changed();
 				map[c] = n;
 			}
 			foreach (Transform child in source.transform.children)

@@ -40,8 +40,6 @@ namespace UnityEngine
 			if (m <= maxDistanceDelta || m == 0) return target;
 			return current + d / m * maxDistanceDelta;
 		}
-
-		public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
 	}
 
 	public struct Quaternion

@@ -52,9 +52,8 @@ namespace UnityEngine
 			this.name = name;
 			AddComponent(typeof(Transform));
 			Engine.objects.Add(this);
+			Engine.Changed();
 		}
-
-		public GameObject() : this("New Game Object") { }
 
 		public Transform transform => (Transform)components[0];
 		public bool activeSelf => active;
@@ -73,6 +72,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type);
 			c.go = this;
 			components.Add(c);
+			Engine.Changed();
 			if (Engine.inFrame && activeInHierarchy && c is MonoBehaviour b) Engine.Awake(b);
 			return c;
 		}
@@ -152,7 +152,6 @@ namespace UnityEngine
 		public Component GetComponent(string type) => go.GetComponent(type);
 		public T GetComponent<T>() where T : Component => go.GetComponent<T>();
 
-		public void SendMessage(string methodName) => go.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
 		public void SendMessageUpwards(string methodName, object value) => go.SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
 		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) => go.SendMessageUpwards(methodName, value, options);

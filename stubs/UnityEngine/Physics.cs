@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	[Flags]
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+	public enum CollisionFlags { None = 0, Sides = 1, Below = 4 }
 
 	public struct RaycastHit
 	{
@@ -22,7 +22,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Transform transform => collider.transform;
-		public GameObject gameObject => collider.gameObject;
 	}
 
 	public abstract class Collider : Component
@@ -41,8 +40,12 @@ namespace UnityEngine
 		// Distance along the ray where it enters this collider; null when it starts inside or misses.
 		internal abstract float? Enter(Vector3 origin, Vector3 direction, out Vector3 normal);
 
+		// The radius of a sphere around worldCenter holding the whole collider.
+		internal abstract float Bound { get; }
+
 		internal bool Overlaps(Collider other)
 		{
+			if (Vector3.Distance(worldCenter, other.worldCenter) > Bound + other.Bound) return false;
 			var core = Core;
 			if (core == null && other.Core == null) return Boxes(this, other);
 			if (core == null) return other.Overlaps(this);
@@ -78,6 +81,7 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = Vector3.one;
+		internal override float Bound => size.magnitude / 2;
 
 		internal override Vector3 ClosestPoint(Vector3 p)
 		{
@@ -112,6 +116,7 @@ namespace UnityEngine
 	public class SphereCollider : Collider
 	{
 		public float radius = 0.5f;
+		internal override float Bound => radius;
 		internal override (Vector3 a, Vector3 b, float r)? Core => (worldCenter, worldCenter, radius);
 		internal override Vector3 ClosestPoint(Vector3 p) => Vector3.Distance(p, worldCenter) <= radius ? p : worldCenter + (p - worldCenter).normalized * radius;
 		internal override float? Enter(Vector3 o, Vector3 d, out Vector3 normal) => Sphere(worldCenter, radius, o, d, out normal);
@@ -122,6 +127,7 @@ namespace UnityEngine
 	{
 		public float radius = 0.5f;
 		public float height = 2;
+		internal override float Bound => Math.Max(radius, height / 2);
 
 		internal override (Vector3 a, Vector3 b, float r)? Core
 		{
