@@ -6,6 +6,7 @@ public class BattleTests
 {
 	static Level_1 Level => GameObject.Find("Level").GetComponent<Level_1>();
 	static Transform Player => GameObject.Find("Player").transform;
+
 	static PC_Player Soldier(int i) => Level.SoildersContainer.GetChild(i).GetComponent<PC_Player>();
 	static EnemyController Wolf(string name) => GameObject.Find(name).GetComponent<EnemyController>();
 
@@ -18,7 +19,7 @@ public class BattleTests
 		Play play = FirstBattle().Do("wait 1");
 		CreateEnemy spawner = Level.Cut1_GenerateEnemy.GetComponent<CreateEnemy>();
 		Assert.Equal(4, spawner.Count);
-		EnemyController spawned = Level.EnemiesContainer.GetComponentsInChildren().First(e => e.name == "Wolf");
+		EnemyController spawned = Enumerable.Range(0, Level.EnemiesContainer.childCount).Select(i => Level.EnemiesContainer.GetChild(i)).First(t => t.name == "Wolf").GetComponent<EnemyController>();
 		Assert.True(spawned.MoveToPosition);
 		Assert.True(spawned.transform.position.z < 36);
 
@@ -136,10 +137,4 @@ public class BattleTests
 		bullet.transform.position = from;
 		script.AddComponent<Bullets>();
 	}
-}
-
-static class ComponentsInChildren
-{
-	public static EnemyController[] GetComponentsInChildren(this Transform t) =>
-		Enumerable.Range(0, t.childCount).Select(i => t.GetChild(i).GetComponent<EnemyController>()).ToArray();
 }

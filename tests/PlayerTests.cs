@@ -5,16 +5,6 @@ public class PlayerTests
 {
 	static GameObject Player => GameObject.Find("Player");
 	static string Hud(string name) => GameObject.Find("GUI_Player").transform.Find(name).guiText.text;
-	static Player_Shooting Shooting => Player.GetComponent<Player_Shooting>();
-
-	// An idle werewolf of the first group, put in front of the player.
-	static EnemyController WolfAhead(float z)
-	{
-		EnemyController wolf = GameObject.Find("Wolf_1_2").GetComponent<EnemyController>();
-		wolf.transform.position = new Vector3(0, 1, z);
-		return wolf;
-	}
-
 	[Fact]
 	public void WalksRunsCrouchesJumpsAndLooks()
 	{
@@ -37,7 +27,7 @@ public class PlayerTests
 		Assert.Equal(1, Player.transform.position.y, 1);
 
 		play.Do("axis Mouse X 1", "wait 0.1", "axis Mouse X 0", "axis Mouse Y 1", "wait 0.1", "axis Mouse Y 0");
-		Assert.Equal(50, Player.transform.eulerAngles().y, 0);
+		Assert.Equal(50, Player.transform.rotation.eulerAngles.y, 0);
 		Assert.Equal(60, Player.transform.Find("RotationController").GetComponent<MouseLook>().rotationY);
 		Assert.Equal("100", Hud("Player_Health"));
 	}
@@ -99,9 +89,4 @@ public class PlayerTests
 		Assert.False(GamePlay.StopPlayer);
 		Assert.False(Player.GetComponent<Player_Damages>().Hitting);
 	}
-}
-
-static class TransformExtensions
-{
-	public static Vector3 eulerAngles(this Transform t) => t.rotation.eulerAngles;
 }

@@ -5,7 +5,6 @@ using Xunit;
 public class Level1StoryTests
 {
 	static Level_1 Level => GameObject.Find("Level").GetComponent<Level_1>();
-	static Transform Player => GameObject.Find("Player").transform;
 	static string Message => GameObject.Find("GUI").transform.Find("Text_Message/Text").guiTexture.texture?.name;
 	static string CameraName => Engine.Hierarchy().First(g => g.activeInHierarchy && g.camera).name;
 

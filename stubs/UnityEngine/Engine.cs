@@ -50,7 +50,6 @@ namespace UnityEngine
 			Scenes[name]();
 			building = false;
 			Application.loadedLevelName = name;
-			foreach (GameObject g in objects.Where(g => g.transform.parent == null).ToList()) Wake(g);
 			SceneLoaded?.Invoke(name);
 		}
 
@@ -58,6 +57,8 @@ namespace UnityEngine
 		{
 			inFrame = true;
 			Input.BeginFrame();
+			// Awake for what was added outside a frame (a scene being built), before any Start.
+			foreach (MonoBehaviour b in Behaviours()) if (!b.awoken && Live(b, false)) Awake(b);
 			List<MonoBehaviour> started;
 			while ((started = Behaviours().Where(b => !b.started && Live(b)).ToList()).Count > 0)
 				foreach (MonoBehaviour b in started) { b.started = true; Call(b, "Start"); }
@@ -194,7 +195,7 @@ namespace UnityEngine
 			copy.transform.SetParent(null);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			if (!building) Wake(copy);
+			Wake(copy);
 			return (Object)map[original];
 		}
 
