@@ -104,7 +104,8 @@ public static partial class Scenes
 		bones.BoneToMoveSpine1 = spine1.transform;
 		bones.BoneToMoveSpine2 = spine2.transform;
 		bones.BoneToMoveNeck = neck.transform;
-		bones.camera1st = head.transform;
+		// The first-person view turns with RotationController, which MouseLook pitches.
+		bones.camera1st = rotation.transform;
 
 		// Legs on layer 1, "<weapon>_<state>" on layer 2, the full-body clips on layer 3.
 		string[] lowerClips = { "stand", "walk", "run", "crouch_stand", "crouch_walk", "jump" };

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +30,9 @@ public class PlayerTests
 		play.Do("axis Mouse X 1", "wait 0.1", "axis Mouse X 0", "axis Mouse Y 1", "wait 0.1", "axis Mouse Y 0");
 		Assert.Equal(50, Player.transform.rotation.eulerAngles.y, 0);
 		Assert.Equal(60, Player.transform.Find("RotationController").GetComponent<MouseLook>().rotationY);
+		Transform model = Player.transform.Find("ControllerPlayer");
+		Assert.Equal(60, model.Find("Bip001 Pelvis/Bip001 Spine/Bip001 Spine1").localEulerAngles.z, 1);
+		Assert.Equal(new[] { 1, 2, 3 }, new[] { "walk", "Pistol_shoot", "die" }.Select(clip => model.animation[clip].layer));
 		Assert.Equal("100", Hud("Player_Health"));
 	}
 
