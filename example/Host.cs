@@ -52,9 +52,9 @@ public class Host
 		switch (words[0])
 		{
 			case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds): Wait(seconds); break;
-			case "hold" when Enum.TryParse(arg, out KeyCode key): Input.SetKey(key, true); break;
-			case "release" when Enum.TryParse(arg, out KeyCode key): Input.SetKey(key, false); break;
-			case "tap" when Enum.TryParse(arg, out KeyCode key): Input.SetKey(key, true); Frame(); Input.SetKey(key, false); Frame(); break;
+			case "hold" when Key(arg, out KeyCode key): Input.SetKey(key, true); break;
+			case "release" when Key(arg, out KeyCode key): Input.SetKey(key, false); break;
+			case "tap" when Key(arg, out KeyCode key): Input.SetKey(key, true); Frame(); Input.SetKey(key, false); Frame(); break;
 			case "axis" when words.Length > 2 && float.TryParse(words[^1], NumberStyles.Float, CultureInfo.InvariantCulture, out float value): Input.SetAxis(string.Join(" ", words[1..^1]), value); break;
 			case "hover": Pointer(arg, g => { hovered = g; g.SendMessage("OnMouseEnter", null, SendMessageOptions.DontRequireReceiver); }); break;
 			case "leave": Pointer(arg, g => { if (hovered == g) hovered = null; g.SendMessage("OnMouseExit", null, SendMessageOptions.DontRequireReceiver); }); break;
@@ -63,6 +63,9 @@ public class Host
 			default: output.WriteLine("unknown command: " + line.Trim()); break;
 		}
 	}
+
+	// A KeyCode by its name (not by number).
+	static bool Key(string name, out KeyCode key) => Enum.TryParse(name, out key) && key != KeyCode.None && !char.IsDigit(name[0]);
 
 	void Pointer(string name, Action<GameObject> act)
 	{
