@@ -19,7 +19,6 @@ public class Host
 		// A new game: the engine and the game's static state as a fresh start leaves them.
 		Engine.Reset();
 		GamePlay.StopGame = GamePlay.StopPlayer = GamePlay.StopMusic = false;
-		Switch_Weapons.Selected_Weapon = 3;
 		Scenes.Register();
 		Engine.SceneLoaded += name => { drawn = false; output.WriteLine("scene " + name); };
 	}
@@ -62,6 +61,8 @@ public class Host
 			case "show": output.Write(Show()); break;
 			default: output.WriteLine("unknown command: " + line.Trim()); break;
 		}
+		// A scene that the command loaded runs its first frame, as Start does.
+		if (!drawn) Frame();
 	}
 
 	// A KeyCode by its name (not by number).
@@ -69,8 +70,6 @@ public class Host
 
 	void Pointer(string name, Action<GameObject> act)
 	{
-		// The pointer reaches a scene once its first frame is drawn.
-		if (!drawn) Frame();
 		GameObject target = GameObject.Find(name);
 		if (target) act(target);
 		else output.WriteLine("no active object " + name);

@@ -17,11 +17,12 @@ public static partial class Scenes
 		}
 	}
 
-	// A werewolf (tag enemy): its shoot clip's event scratches, its die clip ends it.
+	// A werewolf (tag enemy) with a head: its shoot clip's event scratches, its die clip ends it.
 	static GameObject Wolf(string name, Transform parent, Vector3 at)
 	{
 		GameObject wolf = Make(name, parent, at.x, at.y, at.z);
 		wolf.tag = "enemy";
+		Head(wolf);
 		Clips(wolf, ("stand", 1, true), ("run", 0.6f, true), ("shoot", 0.8f, false), ("die", 1.5f, false))["shoot"].AddEvent(0.4f, "Scratch");
 		wolf.AddComponent<AudioSource>();
 		EnemyController enemy = wolf.AddComponent<EnemyController>();
@@ -33,15 +34,20 @@ public static partial class Scenes
 		return wolf;
 	}
 
+	static void Head(GameObject body)
+	{
+		GameObject head = Make("Head", body.transform, 0, 1.1f, 0);
+		head.tag = "CharacterHead";
+		head.AddComponent<SphereCollider>().radius = 0.25f;
+	}
+
 	static PC_Player Soldier(string name, Transform parent, Vector3 at, bool tagged, bool lookForEnemies, Transform fire)
 	{
 		GameObject soldier = Make(name, parent, at.x, at.y, at.z);
 		if (tagged) soldier.tag = "PCPlayer";
 		Clips(soldier, ("SVD_stand", 1, true), ("SVD_shoot", 0.2f, true), ("run", 0.6f, true), ("SVD_reload", 1, false), ("die", 2, false));
 		soldier.AddComponent<AudioSource>();
-		GameObject head = Make("Head", soldier.transform, 0, 1.1f, 0);
-		head.tag = "CharacterHead";
-		head.AddComponent<SphereCollider>().radius = 0.25f;
+		Head(soldier);
 		PC_Player pc = soldier.AddComponent<PC_Player>();
 		pc.WeaponsHandel = Make("WeaponsHandel", soldier.transform, 0.3f, 0.5f, 0.5f).transform;
 		pc.Blood = ((GameObject)Engine.Assets["Effects/Blood"]).transform;

@@ -20,8 +20,11 @@ public partial class EnemyController : MonoBehaviour{
 		}
 	}
 	public void GetDamage(UnityScript.Lang.Array ArrayInfo){
+		GetDamage(int.Parse(ArrayInfo[0].ToString()));
+	}
+	// Bullets send the damage alone.
+	public void GetDamage(int Damage){
 		if(Health<=0) return;
-		var Damage=int.Parse(ArrayInfo[0].ToString());
 		Health-=Damage;
 		Instantiate(Blood,transform.position,Quaternion.identity);
 		// Dies once: the die clip and sound play, it acts no more, is no longer an enemy for the

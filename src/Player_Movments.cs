@@ -367,7 +367,7 @@ public class Player_Movments : MonoBehaviour
 		{
 			// The upper state returns to Stand only once the weapon clip is within 0.04 s of its
 			// end and the shoot key is not held, so holding fire keeps the shoot state.
-			if (((bool)ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper] && !(ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper].time <= (ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper].length - 0.04F) && !((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).HoldKeyDown)))
+			if (((bool)ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper] && !(ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper].time <= (ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper].length - 0.04F)) && !((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).HoldKeyDown))
 			{
 				Movement_Upper = AnimationsNames.Stand;
 			}

@@ -35,6 +35,8 @@ GUI_Weapon_3  =  Resources.Load ( "Textures/GUI_Weapons/03" , typeof(Texture2D) 
 GUI_Weapon_4  =  Resources.Load ( "Textures/GUI_Weapons/04" , typeof(Texture2D) ) as Texture2D ;
 GameObject.Find ( "GUI_Player" ).transform.Find ( "Weapons" ).guiTexture.texture  =  GUI_Weapon_3 ;
 }
+// A new level starts on the slot its icon shows, whatever the last level chose.
+Selected_Weapon  =  NumberEntered;
 // Index 0 of the name list is skipped, so a list of 6 gives slots 1 to 5.
 MaxWeapons  =  PlayerControler.GetComponent<Player_Shooting> ().ListWeapponNemes.Length - 1 ;
 }

@@ -108,7 +108,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void ABulletHurtsWhatItHitsThreeTimesOnAHeadWithBloodOrSmoke()
+	public void ABulletHurtsSoldiersAndWerewolvesThreeTimesOnAHeadWithBloodOrSmoke()
 	{
 		Play play = new Play("Level_1");
 		PC_Player soldier = Level.Cut1_Soilder_1.GetComponent<PC_Player>();
@@ -116,9 +116,13 @@ public class BattleTests
 		play.Do("wait 0.04");
 		Assert.Equal(95, soldier.Health);
 		Assert.True(GameObject.Find("Blood"));
-		Fire(new Vector3(-3, 2.2f, 18.5f));
+		EnemyController wolf = Wolf("Wolf_1_1");
+		Fire(new Vector3(-2, 1, 26.5f));
 		play.Do("wait 0.04");
-		Assert.Equal(80, soldier.Health);
+		Assert.Equal(95, wolf.Health);
+		Fire(new Vector3(-2, 2.2f, 26.5f));
+		play.Do("wait 0.04");
+		Assert.Equal(80, wolf.Health);
 
 		Fire(new Vector3(0, 1, 12.5f));
 		play.Do("wait 0.04");

@@ -44,10 +44,14 @@ public class PauseTests
 		Play play = new Play("Level_2").Do("tap Escape", "click GoToMainMenu", "click ConfirmMainMenu_Yes");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.False(GamePlay.StopGame);
+		Assert.Contains("StartGame: Textures/Menu/StartGame  alpha 0.50  inset (1080, 435", play.Host.Show());
 
-		play = new Play("Level_2").Do("tap Escape", "click GoToStagesMenu", "click ConfirmStagesMenu_Yes", "axis Vertical 1", "wait 1");
+		// The new level starts on the rifle it shows, not on the pistol chosen before.
+		play = new Play("Level_2").Do("tap Alpha2", "wait 0.6", "tap Escape", "click GoToStagesMenu", "click ConfirmStagesMenu_Yes", "axis Vertical 1", "wait 1");
 		Assert.Equal("Level_1", Application.loadedLevelName);
 		Assert.True(GameObject.Find("Player").transform.position.z > 3);
+		play.Do("tap Mouse0", "wait 0.5", "tap R", "wait 0.1");
+		Assert.Equal("3/10", GameObject.Find("Bullets").guiText.text);
 	}
 
 	[Fact]

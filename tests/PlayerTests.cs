@@ -26,6 +26,10 @@ public class PlayerTests
 		Assert.True(Player.transform.position.y > 1.05f);
 		play.Do("wait 1");
 		Assert.Equal(1, Player.transform.position.y, 1);
+		// Jumping out of a crouch leaves the controller's center raised; the next stand-up sinks it
+		// into the ground, out of which it is lifted.
+		play.Do("hold LeftControl", "wait 0.5", "tap Space", "wait 1", "release LeftControl", "wait 0.5", "hold LeftControl", "wait 0.5", "release LeftControl", "wait 1");
+		Assert.Equal(1, Player.transform.position.y, 1);
 
 		play.Do("axis Mouse X 1", "wait 0.1", "axis Mouse X 0", "axis Mouse Y 1", "wait 0.1", "axis Mouse Y 0");
 		Assert.Equal(50, Player.transform.rotation.eulerAngles.y, 0);

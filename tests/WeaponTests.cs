@@ -40,7 +40,10 @@ public class WeaponTests
 		Assert.Equal(5, wolf.Health);
 
 		wolf = WolfAhead("Wolf_1_3", 6);
-		play.Do("tap Alpha4", "wait 0.6", "hold Mouse0", "wait 0.3", "release Mouse0", "wait 0.3");
+		play.Do("tap Alpha4", "wait 0.6", "hold Mouse0", "wait 0.3");
+		Assert.Equal("shoot_A", Player.GetComponent<Player_Movments>().Movement_Upper);
+		Assert.Equal("3", Bullets.text);
+		play.Do("release Mouse0", "wait 0.3");
 		Assert.Equal("2", Bullets.text);
 		play.Do("wait 3");
 		Assert.True(wolf.Health <= 0);

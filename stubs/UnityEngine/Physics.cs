@@ -174,7 +174,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A capsule that moves by Move: it lands on colliders below and is stopped by those beside it.</summary>
+	/// <summary>A capsule that moves by Move: it lands on colliders below, is lifted out of those it sinks into and is stopped by those beside it.</summary>
 	public class CharacterController : CapsuleCollider
 	{
 		public float slopeLimit = 45;
@@ -198,7 +198,8 @@ namespace UnityEngine
 			}
 			float bottom = pos.y + center.y - height / 2;
 			float? floor = null;
-			Vector3 from = new Vector3(pos.x, bottom + stepOffset, pos.z);
+			// From the middle of the capsule, so that one sunk into a collider lands on top of it.
+			Vector3 from = new Vector3(pos.x, pos.y + center.y, pos.z);
 			foreach (Collider c in Others())
 			{
 				float? t = c.Enter(from, new Vector3(0, -1, 0), out _);
