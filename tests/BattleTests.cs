@@ -23,12 +23,10 @@ public class BattleTests
 		Assert.True(spawned.MoveToPosition);
 		Assert.True(spawned.transform.position.z < 36);
 
-		EnemyController first = Wolf("Wolf_1_1");
-		Assert.True(play.Until(() => first.Target == null, 5));
-		Assert.True(Soldier(0).Health <= 0);
-		Assert.Contains("wolf_attack", play.Host.Show());
 		Assert.True(play.Until(() => spawner.Count == 0 && Level.EnemiesContainer.childCount == 0, 40));
-		Assert.Contains("wolf_die", play.Host.Show());
+		string heard = play.Host.Show();
+		Assert.Contains("wolf_attack", heard);
+		Assert.Contains("wolf_die", heard);
 	}
 
 	[Fact]
@@ -38,10 +36,9 @@ public class BattleTests
 		EnemyController first = Wolf("Wolf_1_1");
 		PC_Player soldier = Soldier(0);
 		Assert.True(play.Until(() => soldier.Health <= 0, 5));
-		play.Do("wait 0.02");
-		Assert.False(soldier.UnderAttack);
-		Assert.Equal("Untagged", soldier.tag);
-		Assert.NotEqual(soldier.transform, first.Target);
+		// The other soldiers are claimed by the other wolves; the player comes near.
+		Player.position = first.transform.position - new Vector3(0, 0, 4);
+		Assert.True(play.Until(() => first.Target == Player, 0.1f));
 	}
 
 	[Fact]

@@ -86,10 +86,12 @@ public class StoryTests
 	[Fact]
 	public void SevenPicturesFadeAndAClickMovesOnThenLevel1Opens()
 	{
-		Play play = new Play("TheStory").Do("wait 1.5");
+		Play play = new Play("TheStory");
 		GUITexture story = Play.Find<GUITexture>("Story");
-		Assert.Equal(0.5f, story.color.a, 2);
-		play.Do("tap Mouse0", "wait 1.5");
+		Assert.InRange(story.color.a, 0f, 0.05f);
+		play.Do("wait 0.5");
+		Assert.InRange(story.color.a, 0.1f, 0.49f);
+		play.Do("wait 1", "tap Mouse0", "wait 1.5");
 		Assert.Equal("Textures/Story/2", story.texture.name);
 		for (int picture = 2; picture <= 7; picture++) play.Do("wait 1.5", "tap Mouse0", "wait 1.5");
 		Assert.Contains("scene Level_1", play.Output.ToString());

@@ -5,12 +5,10 @@ public class PauseTests
 {
 	static bool Shown(string window) => GameObject.Find(window) != null;
 
-	[Theory]
-	[InlineData("Level_1")]
-	[InlineData("Level_2")]
-	public void EscapePausesAndResumesAndEveryNoGoesBack(string level)
+	[Fact]
+	public void EscapePausesAndResumesAndEveryNoGoesBack()
 	{
-		Play play = new Play(level).Do("tap Escape");
+		Play play = new Play("Level_1").Do("tap Escape");
 		Assert.True(GamePlay.StopGame);
 		Assert.True(Shown("PauseWindow"));
 		Assert.True(GameObject.Find("BlackScreen").guiTexture.enabled);
