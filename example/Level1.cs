@@ -118,8 +118,6 @@ public static partial class Scenes
 		PC_Player[] cut1 = new PC_Player[4];
 		for (int i = 0; i < 4; i++) cut1[i] = Soldier("Soldier_1_" + (i + 1), soldiers1, V(-3 + 2 * i, 1, 20), true, false, soldierFire);
 		Transform enemies1 = Make("EnemiesGroups_1").transform;
-		// As many werewolves as soldiers: the level moves both groups a few a frame, and goes on
-		// when the werewolves' group is empty.
 		GameObject firstWolf = Wolf("Wolf_1_1", enemies1, V(-2, 1, 28));
 		Wolf("Wolf_1_2", enemies1, V(0, 1, 28));
 		Wolf("Wolf_1_3", enemies1, V(2, 1, 28));

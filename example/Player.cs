@@ -153,7 +153,7 @@ public static partial class Scenes
 		movments.Run_Sound = Sound("run_steps", 0.6f);
 		movments.Walk_Sound = Sound("walk_steps", 1);
 		movments.Die_Sound = Sound("player_die");
-		// Lower than the script's 20 (a 10-unit leap, and fall damage on every landing).
+		// Lower than the script's 20, a 10-unit leap that would clear the level's walls.
 		movments.jumpSpeed = 6;
 
 		Player_Shooting shooting = player.AddComponent<Player_Shooting>();

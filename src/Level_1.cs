@@ -140,9 +140,8 @@ public class Level_1 : MonoBehaviour{
 		    Dragon.SetActive(true);
 		    Cameras.SendMessage("ChangeCamera","dragon",SendMessageOptions.DontRequireReceiver);
 
-		    // Level_Steps stays 1 during this wait, but Count and the container stay empty, so
-		    // later frames start overlapping coroutines that replay the intro until one of them
-		    // sets step 2.
+		    // Step 5 has no branch, so the runs that Update starts during this wait do nothing.
+		    Level_Steps = 5;
 		    yield return new WaitForSeconds(4);
 
 		    Cameras.SendMessage("ChangeCamera","player",SendMessageOptions.DontRequireReceiver);
@@ -229,7 +228,7 @@ public class Level_1 : MonoBehaviour{
 		for(i = 0; i <= SoildersGroups_1.childCount-1; i++) SoildersGroups_1.GetChild(0).transform.parent = SoildersContainer;
 
 		// self destroy scene
-		if(EnemiesGroups_1.childCount == 0) {
+		if(EnemiesGroups_1.childCount == 0 && SoildersGroups_1.childCount == 0) {
 		  Level_Steps = 1;
 		  AppearMessage.ShowMessage("Message_1",true,3);
 		}

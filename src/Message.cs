@@ -33,6 +33,9 @@ public class Message : MonoBehaviour {
 			(( GUITexture )((( Transform )Text).guiTexture)).enabled  =  true;
 			((( Transform )Text).guiTexture).texture  =  ((  Texture2D )Resources.Load("ShowTexts/" + TextPath, typeof( Texture2D )));
 			Showing_Message  =  true;
+			// A new show cancels a hide under way, or one still due from an earlier show.
+			Hide_Message  =  false;
+			CancelInvoke("HideMessage");
 			
 			if (HideTime > 0) {
 				Invoke("HideMessage", HideTime);

@@ -79,9 +79,9 @@ int Damg =Boo.Lang.Runtime.RuntimeServices.UnboxInt32(Info[1]);
 float  ThrowingValue =Boo.Lang.Runtime.RuntimeServices.UnboxSingle(Info[2]);
 
 
- // A new explosion is ignored during a knockback, so blasts do not stack. The sound above still
- // plays.
- if (Hitting==false)
+ // A new explosion is ignored during a knockback, so blasts do not stack, and once the player is
+ // dead, so PlayerDied runs once. The sound above still plays.
+ if (Hitting==false && PlayerHealth>0)
  {
   // This points from the player to the blast, and MoveAfterHit moves along its negative, away from
   // the blast. It is not normalized, so a farther blast pushes harder.
@@ -129,9 +129,11 @@ if (TimeThrowBack>0)
        var MovePlayer = transform.GetComponent("CharacterController") as CharacterController;
        MovePlayer.Move(-Direction_exp * Time.deltaTime * (SpeedFrontOrBack) );
     }
-     else if (Hitting==true)
+     else if (Hitting==true && TimeThrowBack>-1)
      {
-   // The wait ends 0.1 s before the fall clip finishes, then control returns.
+   // The wait ends 0.1 s before the fall clip finishes, then control returns. A TimeThrowBack of -1
+   // marks the wait as begun, so the runs Update starts meanwhile do nothing.
+   TimeThrowBack =-1;
    yield return new WaitForSeconds(GetComponent<Player_Movments>().ControllerPlayer.animation[GetComponent<Player_Movments>().AnimationsNames.FallToGround].length-0.1f);
 
          TimeThrowBack =0;

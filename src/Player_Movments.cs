@@ -176,13 +176,15 @@ public class Player_Movments : MonoBehaviour
 					{
 						Movement_Upper = AnimationsNames.Jumpping;
 					}
-					// Jumping out of a crouch restores height, y and slope limit at once but not
-					// the controller center.
+					// Jumping out of a crouch restores height, y, center and slope limit at once.
 					if (ImCrouchStanding)
 					{
 						Vector3 position = this.transform.localPosition;
 						position.y = PlayerY;
 						this.transform.localPosition = position;
+						Vector3 center = controller.center;
+						center.y = Controller_center_y;
+						controller.center = center;
 						controller.height = HeightOFController;
 						controller.slopeLimit = Slope;
 						Crouch = false;
@@ -215,7 +217,7 @@ public class Player_Movments : MonoBehaviour
 						((MouseLook)(((Component)((Component)this.transform.Find("RotationController"))).GetComponent(typeof(MouseLook)))).minimumY = -20;
 					}
 				}
-				// fallHeight only collects downward travel, so it is zero or negative; with the
+				// fallHeight is the net height change in the air, negative for a drop; with the
 				// default -4, a drop of 4 units or more deals damage of twice the drop, e.g. a
 				// fall height of -6.3 gives RoundToInt(12.6) = 13.
 				if (((double)fallHeight <= DamageWhenHeighMore))
@@ -226,12 +228,12 @@ public class Player_Movments : MonoBehaviour
 				// once per frame.
 				fallHeight = 0;
 			}
-			// Fall distance is summed only while nothing is under the controller; upward steps add
-			// 0, so jumping up and landing on the same spot sums just the descent.
+			// Travel is summed only while nothing is under the controller, up and down alike, so
+			// jumping up and landing on the same spot sums to about 0.
 			if (((controller.collisionFlags & CollisionFlags.Below) == 0))
 			{
 				lastYTravelDistance = (this.transform.position.y - lastYPosition);
-				fallHeight += ((lastYTravelDistance >= 0) ? 0 : lastYTravelDistance);
+				fallHeight += lastYTravelDistance;
 			}
 			lastYPosition = this.transform.position.y;
 			if ((!AmJumpping && Input.GetKeyUp(KeyCode.LeftControl)))

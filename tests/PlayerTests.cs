@@ -26,8 +26,7 @@ public class PlayerTests
 		Assert.True(Player.transform.position.y > 1.05f);
 		play.Do("wait 1");
 		Assert.Equal(1, Player.transform.position.y, 1);
-		// Jumping out of a crouch leaves the controller's center raised; the next stand-up sinks it
-		// into the ground, out of which it is lifted.
+		// Jumping out of a crouch, then crouching again, ends on the ground.
 		play.Do("hold LeftControl", "wait 0.5", "tap Space", "wait 1", "release LeftControl", "wait 0.5", "hold LeftControl", "wait 0.5", "release LeftControl", "wait 1");
 		Assert.Equal(1, Player.transform.position.y, 1);
 
@@ -46,6 +45,12 @@ public class PlayerTests
 		Play play = new Play("Level_1").Do("axis Horizontal -1", "wait 3", "axis Horizontal 0");
 		Assert.Equal(-4, Player.transform.position.y, 1);
 		Assert.Equal("90", Hud("Player_Health"));
+		// A jump at the script's own speed, a 10-unit leap, lands on the same ground unhurt.
+		play = new Play("Level_1");
+		Player.GetComponent<Player_Movments>().jumpSpeed = 20;
+		play.Do("tap Space", "wait 2.5");
+		Assert.Equal(1, Player.transform.position.y, 1);
+		Assert.Equal("100", Hud("Player_Health"));
 
 		play = new Play("Level_1").Do("axis Horizontal 1", "wait 8");
 		Assert.True(Player.transform.position.y < -50);

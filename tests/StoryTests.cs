@@ -11,8 +11,12 @@ public class Level1StoryTests
 	[Fact]
 	public void TheLevelPlaysFromTheGateBattleThroughTheDragonToLevel2()
 	{
-		Play play = new Play("Level_1").Do("wait 0.1");
+		Play play = new Play("Level_1");
+		// One werewolf left its group early, so the soldiers' group takes longer to empty.
+		GameObject.Find("Wolf_1_4").transform.parent = Level.EnemiesContainer;
+		play.Do("wait 0.1");
 		Assert.Equal("ShowTexts/Message_1", Message);
+		Assert.Equal(0, Level.SoildersGroups_1.childCount);
 		play.Do("axis Vertical 1", "wait 1.6", "axis Vertical 0");
 		Assert.Equal(2, Level.Level_Steps);
 		Assert.False(Level.Block_2.collider.enabled);
@@ -33,6 +37,8 @@ public class Level1StoryTests
 		play.Do("hold Mouse0");
 		Assert.True(play.Until(() => Level.Level_Steps == 10, 20));
 		play.Do("release Mouse0");
+		// The intro ends once, so Message_3 goes five seconds after the fight starts.
+		Assert.True(play.Until(() => !GameObject.Find("Text_Message").guiTexture.enabled, 3));
 		Assert.False(GameObject.Find("GUI_DragonHealth").guiTexture.enabled);
 		Assert.True(play.Until(() => CameraName == "Gate2_Camera", 11));
 		Assert.Contains("gate_close", play.Host.Show());

@@ -181,6 +181,7 @@ namespace UnityEngine
 		[NonSerialized] internal bool awoken, started;
 
 		public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Time.time + time));
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
