@@ -58,7 +58,7 @@ public class Player_Movments : MonoBehaviour
 	{
 		if ((!GamePlay.StopGame && !GamePlay.StopPlayer))
 		{
-			if ((!((bool)ExceptTheseAnimations())))
+			if (!ExceptTheseAnimations())
 			{
 				// Started as a new coroutine every frame while no exempt animation is running;
 				// each one checks the current state once.
@@ -88,7 +88,7 @@ public class Player_Movments : MonoBehaviour
 					audio.Play();
 				}
 			}
-			if ((!((bool)ControllerPlayer.animation.IsPlaying(Movement_Legs)) && (bool)ControllerPlayer.animation[Movement_Legs]))
+			if (!ControllerPlayer.animation.IsPlaying(Movement_Legs) && ControllerPlayer.animation[Movement_Legs])
 			{
 				ControllerPlayer.animation.CrossFade(Movement_Legs, 0.1F);
 			}
@@ -102,11 +102,11 @@ public class Player_Movments : MonoBehaviour
 			}
 			// Any upper-body state with no "<weapon>_<state>" clip drops back to Stand, except
 			// Died and FallToGround, which play without a weapon prefix.
-			if ((!((bool)ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper]) && ((Movement_Upper != AnimationsNames.Died) && (Movement_Upper != AnimationsNames.FallToGround))))
+			if ((!ControllerPlayer.animation[((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper] && ((Movement_Upper != AnimationsNames.Died) && (Movement_Upper != AnimationsNames.FallToGround))))
 			{
 				Movement_Upper = AnimationsNames.Stand;
 			}
-			if ((((bool)ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper]) || (Movement_Upper == AnimationsNames.FallToGround)))
+			if ((ControllerPlayer.animation[((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper] || (Movement_Upper == AnimationsNames.FallToGround)))
 			{
 				if ((Movement_Upper == AnimationsNames.FallToGround))
 				{
@@ -117,17 +117,17 @@ public class Player_Movments : MonoBehaviour
 				}
 				else
 				{
-					if ((!ControllerPlayer.animation.IsPlaying(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper)))
+					if ((!ControllerPlayer.animation.IsPlaying(((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper)))
 					{
-						ControllerPlayer.animation.Play(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper);
+						ControllerPlayer.animation.Play(((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper);
 					}
 				}
 			}
 			// The weapon clip plays only if the weapon object under WeaponsHandel has a clip with
 			// that name.
-			if (((bool)((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation)[WeaponAnimation] && (!((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation).IsPlaying(WeaponAnimation))))
+			if ((WeaponsHandel.transform.Find(((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName).animation[WeaponAnimation] && (!WeaponsHandel.transform.Find(((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName).animation.IsPlaying(WeaponAnimation))))
 			{
-				((Animation)(((Component)((Component)WeaponsHandel).transform.Find(((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName))).animation).Play(WeaponAnimation);
+				WeaponsHandel.transform.Find(((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName).animation.Play(WeaponAnimation);
 			}
 		}
 	}
@@ -139,15 +139,15 @@ public class Player_Movments : MonoBehaviour
 		// movement is skipped.
 		if ((this.transform.position.y < -50))
 		{
-			((Component)this.transform).SendMessageUpwards("GetDamage", 2000);
+			this.transform.SendMessageUpwards("GetDamage", 2000);
 			_die = true;
 		}
-		if ((!_die && !((Player_Damages)(((Component)this).GetComponent(typeof(Player_Damages)))).Hitting))
+		if ((!_die && !((Player_Damages)GetComponent(typeof(Player_Damages))).Hitting))
 		{
 			if (AmJumpping)
 			{
 				Movement_Legs = AnimationsNames.Jumpping;
-				if (((bool)ExceptTheseAnimations()))
+				if (ExceptTheseAnimations())
 				{
 					Movement_Upper = AnimationsNames.Jumpping;
 				}
@@ -161,7 +161,7 @@ public class Player_Movments : MonoBehaviour
 				if (AmJumpping)
 				{
 					Movement_Legs = AnimationsNames.Stand;
-					if (((bool)ExceptTheseAnimations()))
+					if (ExceptTheseAnimations())
 					{
 						Movement_Upper = AnimationsNames.Stand;
 					}
@@ -172,7 +172,7 @@ public class Player_Movments : MonoBehaviour
 					AmJumpping = true;
 					moveDirection.y = jumpSpeed;
 					Movement_Legs = AnimationsNames.Jumpping;
-					if (((bool)ExceptTheseAnimations()))
+					if (ExceptTheseAnimations())
 					{
 						Movement_Upper = AnimationsNames.Jumpping;
 					}
@@ -210,19 +210,19 @@ public class Player_Movments : MonoBehaviour
 						speed = 1.5F;
 						ImCrouchStanding = true;
 						Movement_Legs = AnimationsNames.Stand_Crouch;
-						if (((bool)ExceptTheseAnimations()))
+						if (ExceptTheseAnimations())
 						{
 							Movement_Upper = AnimationsNames.Stand_Crouch;
 						}
-						((MouseLook)(((Component)((Component)this.transform.Find("RotationController"))).GetComponent(typeof(MouseLook)))).minimumY = -20;
+						((MouseLook)this.transform.Find("RotationController").GetComponent(typeof(MouseLook))).minimumY = -20;
 					}
 				}
 				// fallHeight is the net height change in the air, negative for a drop; with the
 				// default -4, a drop of 4 units or more deals damage of twice the drop, e.g. a
 				// fall height of -6.3 gives RoundToInt(12.6) = 13.
-				if (((double)fallHeight <= DamageWhenHeighMore))
+				if (fallHeight <= DamageWhenHeighMore)
 				{
-					((Component)this).SendMessageUpwards("GetDamage", Mathf.RoundToInt(fallHeight * -1 * 2));
+					SendMessageUpwards("GetDamage", Mathf.RoundToInt(fallHeight * -1 * 2));
 				}
 				// Reset on every grounded frame, so damage is applied once per landing rather than
 				// once per frame.
@@ -242,11 +242,11 @@ public class Player_Movments : MonoBehaviour
 				{
 					Crouch = true;
 					Movement_Legs = AnimationsNames.Stand;
-					if (((bool)ExceptTheseAnimations()))
+					if (ExceptTheseAnimations())
 					{
 						Movement_Upper = AnimationsNames.Stand;
 					}
-					((MouseLook)(((Component)((Component)this.transform.Find("RotationController"))).GetComponent(typeof(MouseLook)))).minimumY = -35;
+					((MouseLook)this.transform.Find("RotationController").GetComponent(typeof(MouseLook))).minimumY = -35;
 				}
 			}
 			// Standing up is gradual: 0.1 height and 0.01 y per frame until full height, then the
@@ -287,7 +287,7 @@ public class Player_Movments : MonoBehaviour
 					if (ImCrouchStanding)
 					{
 						Movement_Legs = AnimationsNames.Walk_Crouch;
-						if (((bool)ExceptTheseAnimations()))
+						if (ExceptTheseAnimations())
 						{
 							Movement_Upper = AnimationsNames.Walk_Crouch;
 						}
@@ -296,9 +296,9 @@ public class Player_Movments : MonoBehaviour
 					{
 						if (Input.GetKey(KeyCode.LeftShift))
 						{
-							((MouseLook)(((Component)((Component)this.transform.Find("RotationController"))).GetComponent(typeof(MouseLook)))).minimumY = -30;
+							((MouseLook)this.transform.Find("RotationController").GetComponent(typeof(MouseLook))).minimumY = -30;
 							Movement_Legs = AnimationsNames.Run;
-							if (((bool)ExceptTheseAnimations()))
+							if (ExceptTheseAnimations())
 							{
 								Movement_Upper = AnimationsNames.Run;
 							}
@@ -306,9 +306,9 @@ public class Player_Movments : MonoBehaviour
 						}
 						else
 						{
-							((MouseLook)(((Component)((Component)this.transform.Find("RotationController"))).GetComponent(typeof(MouseLook)))).minimumY = -35;
+							((MouseLook)this.transform.Find("RotationController").GetComponent(typeof(MouseLook))).minimumY = -35;
 							Movement_Legs = AnimationsNames.Walk;
-							if (((bool)ExceptTheseAnimations()))
+							if (ExceptTheseAnimations())
 							{
 								Movement_Upper = AnimationsNames.Walk;
 							}
@@ -321,7 +321,7 @@ public class Player_Movments : MonoBehaviour
 			else if (!AmJumpping && Input.GetKey(KeyCode.LeftControl))
 			{
 				Movement_Legs = AnimationsNames.Stand_Crouch;
-				if ((((bool)ExceptTheseAnimations() && !ControllerPlayer.animation.isPlaying)))
+				if (ExceptTheseAnimations() && !ControllerPlayer.animation.isPlaying)
 				{
 					Movement_Upper = AnimationsNames.Stand_Crouch;
 				}
@@ -330,7 +330,7 @@ public class Player_Movments : MonoBehaviour
 			{
 				ImRuning = false;
 				Movement_Legs = AnimationsNames.Stand;
-				if (((bool)ExceptTheseAnimations()))
+				if (ExceptTheseAnimations())
 				{
 					Movement_Upper = AnimationsNames.Stand;
 				}
@@ -369,7 +369,7 @@ public class Player_Movments : MonoBehaviour
 		{
 			// The upper state returns to Stand only once the weapon clip is within 0.04 s of its
 			// end and the shoot key is not held, so holding fire keeps the shoot state.
-			if (((bool)ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper] && !(ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper].time <= (ControllerPlayer.animation[((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).WeaponName + "_" + Movement_Upper].length - 0.04F)) && !((Player_Shooting)(((Component)this).GetComponent(typeof(Player_Shooting)))).HoldKeyDown))
+			if ((ControllerPlayer.animation[((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper] && !(ControllerPlayer.animation[((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper].time <= (ControllerPlayer.animation[((Player_Shooting)GetComponent(typeof(Player_Shooting))).WeaponName + "_" + Movement_Upper].length - 0.04F)) && !((Player_Shooting)GetComponent(typeof(Player_Shooting))).HoldKeyDown))
 			{
 				Movement_Upper = AnimationsNames.Stand;
 			}

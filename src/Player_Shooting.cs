@@ -46,7 +46,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		// Input is ignored while the game or player is stopped, while the player is being hit, and
 		// during the weapon up/down, reload, death and fall animations. This keeps ammo and
 		// animation state from changing mid-transition.
-		if (! GamePlay.StopGame && ! GamePlay.StopPlayer && ! ((Player_Damages) ((Player_Damages) ((UnityEngine.Component) this).GetComponent(typeof(Player_Damages)))).Hitting && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.WeaponUp && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.WeaponDown && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.Reload && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.Died && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.FallToGround)
+		if (! GamePlay.StopGame && ! GamePlay.StopPlayer && ! ((Player_Damages) this.GetComponent(typeof(Player_Damages))).Hitting && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.WeaponUp && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.WeaponDown && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.Reload && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.Died && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.FallToGround)
 		{
 			// A new Shooting coroutine starts every frame. Its input checks run before its first
 			// yield, so they read this frame's input.
@@ -108,8 +108,8 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 				UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) this.ListWeapponStore[2], "/"), (object) this.ListWeapponBullets[2]);
 				// The muzzle flash is parented to FirePoint so it follows the gun for its
 				// lifetime.
-				UnityEngine.Transform nShootingGunFire = ((UnityEngine.Transform) ((UnityEngine.Object) UnityEngine.Object.Instantiate((UnityEngine.Object) this.ShootingGunFire, ((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.WeaponsHandel).transform.Find(this.WeaponName)).transform.Find("FirePoint")).transform.position, UnityEngine.Quaternion.identity)));
-				((UnityEngine.Component) nShootingGunFire).transform.parent = ((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.WeaponsHandel).transform.Find(this.WeaponName)).transform.Find("FirePoint")).transform;
+				UnityEngine.Transform nShootingGunFire = ((UnityEngine.Transform) UnityEngine.Object.Instantiate(this.ShootingGunFire, this.PlayerMovementScript.WeaponsHandel.transform.Find(this.WeaponName).transform.Find("FirePoint").transform.position, UnityEngine.Quaternion.identity));
+				nShootingGunFire.transform.parent = this.PlayerMovementScript.WeaponsHandel.transform.Find(this.WeaponName).transform.Find("FirePoint").transform;
 				this.StartFire();
 			}
 			else if (this.ListWeapponStore[2] > 0)
@@ -121,7 +121,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay("dryfire");
+				((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay("dryfire");
 			}
 		}
 		else if (UnityEngine.Input.GetMouseButton(0) && this.WeaponName == this.ListWeapponNemes[3])
@@ -140,10 +140,10 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 					
 					// No muzzle flash is spawned while scoped, since the scope overlay covers the
 					// view.
-					if (! ((UnityEngine.Behaviour) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture).enabled)
+					if (! UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.enabled)
 					{
-						UnityEngine.Transform nShootingFire = ((UnityEngine.Transform) ((UnityEngine.Object) UnityEngine.Object.Instantiate((UnityEngine.Object) this.ShootingSVDFire, ((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.WeaponsHandel).transform.Find(this.WeaponName)).transform.Find("FirePoint")).transform.position, UnityEngine.Quaternion.identity)));
-						((UnityEngine.Component) nShootingFire).transform.parent = ((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.WeaponsHandel).transform.Find(this.WeaponName)).transform.Find("FirePoint")).transform;
+						UnityEngine.Transform nShootingFire = ((UnityEngine.Transform) UnityEngine.Object.Instantiate(this.ShootingSVDFire, this.PlayerMovementScript.WeaponsHandel.transform.Find(this.WeaponName).transform.Find("FirePoint").transform.position, UnityEngine.Quaternion.identity));
+						nShootingFire.transform.parent = this.PlayerMovementScript.WeaponsHandel.transform.Find(this.WeaponName).transform.Find("FirePoint").transform;
 					}
 					this.StartFire();
 				}
@@ -157,8 +157,8 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 			{
 				this.FireRate = UnityEngine.Time.time + 0.2f;
 				
-				if (! ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).audio.isPlaying)
-					((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay("dryfire");
+				if (! this.WeaponsHandel.transform.Find(this.WeaponName).audio.isPlaying)
+					((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay("dryfire");
 			}
 		}
 		else if (UnityEngine.Input.GetMouseButton(0) && this.WeaponName == this.ListWeapponNemes[4] && ! this.HoldKeyDown)
@@ -177,7 +177,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		else if (UnityEngine.Input.GetMouseButtonDown(0) && this.WeaponName == this.ListWeapponNemes[5] && this.PlayerMovementScript.Movement_Upper != this.PlayerMovementScript.AnimationsNames.Shoot && this.ListWeapponBullets[5] > 0)
 		{
 			this.PlayerMovementScript.Movement_Upper = this.PlayerMovementScript.AnimationsNames.Shoot;
-			((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.GetChild(0)).renderer.enabled = false;
+			this.WeaponsHandel.transform.Find(this.WeaponName).transform.GetChild(0).renderer.enabled = false;
 			this.ListWeapponBullets[5] = this.ListWeapponBullets[5] - 1;
 			// The launcher HUD shows only the round count, with no store value.
 			UnityEngine.GameObject.Find("Bullets").guiText.text = this.ListWeapponBullets[5].ToString();
@@ -191,12 +191,12 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator ThrowRPGMissile()
 	{
-		UnityEngine.GameObject nRPGShootSmoke = ((UnityEngine.GameObject) ((UnityEngine.Object) UnityEngine.Object.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("Effects/RPGShootSmoke", typeof(UnityEngine.GameObject))), ((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.GetChild(0)).transform.position, UnityEngine.Quaternion.identity)));
-		UnityEngine.GameObject nRPGMissile = ((UnityEngine.GameObject) ((UnityEngine.Object) UnityEngine.Object.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("Weapons/RPGMissile", typeof(UnityEngine.GameObject))), ((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.GetChild(0)).transform.position, ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.rotation)));
-		((RPGExplosion) ((RPGExplosion) nRPGMissile.GetComponent(typeof(RPGExplosion)))).ThrowingName = ((UnityEngine.Object) ((UnityEngine.Component) this).transform).name;
-		((RPGExplosion) ((RPGExplosion) nRPGMissile.GetComponent(typeof(RPGExplosion)))).explosionDamage = this.ListWeapponDamage[5];
-		nRPGMissile.rigidbody.AddForce(((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.Find("ShootPointer")).transform.forward * (float) 2500);
-		((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
+		UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Effects/RPGShootSmoke", typeof(UnityEngine.GameObject)), this.WeaponsHandel.transform.Find(this.WeaponName).transform.GetChild(0).transform.position, UnityEngine.Quaternion.identity);
+		UnityEngine.GameObject nRPGMissile = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Weapons/RPGMissile", typeof(UnityEngine.GameObject)), this.WeaponsHandel.transform.Find(this.WeaponName).transform.GetChild(0).transform.position, this.PlayerMovementScript.HeadCamera.transform.rotation));
+		((RPGExplosion) nRPGMissile.GetComponent(typeof(RPGExplosion))).ThrowingName = this.transform.name;
+		((RPGExplosion) nRPGMissile.GetComponent(typeof(RPGExplosion))).explosionDamage = this.ListWeapponDamage[5];
+		nRPGMissile.rigidbody.AddForce(this.PlayerMovementScript.HeadCamera.transform.Find("ShootPointer").transform.forward * 2500);
+		((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
 		
 		// The missile mesh reappears after 1 s (a 0.5 s wait, the reload animation, then another
 		// 0.5 s), but only if rounds remain. After the last round it stays hidden.
@@ -208,7 +208,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 			
 			yield return new UnityEngine.WaitForSeconds(0.5f);
 			
-			((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.GetChild(0)).renderer.enabled = true;
+			this.WeaponsHandel.transform.Find(this.WeaponName).transform.GetChild(0).renderer.enabled = true;
 		}
 	}
 	
@@ -217,12 +217,12 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		// The 0.2 s delay lets the release animation play before the grenade leaves the hand.
 		yield return new UnityEngine.WaitForSeconds(0.2f);
 		
-		UnityEngine.GameObject nGrenade = ((UnityEngine.GameObject) ((UnityEngine.Object) UnityEngine.Object.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("Weapons/Grenade", typeof(UnityEngine.GameObject))), ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.Find("ShootPointer")).transform.position, UnityEngine.Quaternion.identity)));
-		((GrenadeExplosion) ((GrenadeExplosion) nGrenade.GetComponent(typeof(GrenadeExplosion)))).ThrowingName = ((UnityEngine.Object) ((UnityEngine.Component) this).transform).name;
-		((GrenadeExplosion) ((GrenadeExplosion) nGrenade.GetComponent(typeof(GrenadeExplosion)))).explosionDamage = this.ListWeapponDamage[4];
+		UnityEngine.GameObject nGrenade = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Weapons/Grenade", typeof(UnityEngine.GameObject)), this.PlayerMovementScript.HeadCamera.transform.Find("ShootPointer").transform.position, UnityEngine.Quaternion.identity));
+		((GrenadeExplosion) nGrenade.GetComponent(typeof(GrenadeExplosion))).ThrowingName = this.transform.name;
+		((GrenadeExplosion) nGrenade.GetComponent(typeof(GrenadeExplosion))).explosionDamage = this.ListWeapponDamage[4];
 		// The grenade's launch force is 600, compared with the missile's 2500.
-		nGrenade.rigidbody.AddForce(((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.Find("ShootPointer")).transform.forward * (float) 600);
-		((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
+		nGrenade.rigidbody.AddForce(this.PlayerMovementScript.HeadCamera.transform.Find("ShootPointer").transform.forward * 600);
+		((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
 		// The count goes down only after the grenade is spawned. On reaching zero the player is
 		// switched to slot 3.
 		this.ListWeapponBullets[4] = this.ListWeapponBullets[4] - 1;
@@ -237,22 +237,22 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void KillByKnife()
 	{
-		((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
-		UnityEngine.Vector3 ForwardDirection = ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.Find("ShootPointer")).transform.TransformDirection(new UnityEngine.Vector3(0, 0, 1));
+		((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
+		UnityEngine.Vector3 ForwardDirection = this.PlayerMovementScript.HeadCamera.transform.Find("ShootPointer").transform.TransformDirection(new UnityEngine.Vector3(0, 0, 1));
 		UnityEngine.RaycastHit HitBullet = default(UnityEngine.RaycastHit);
 		
 		// Only colliders tagged "enemy" take knife damage. Everything else is ignored with no
 		// effect.
-		if (UnityEngine.Physics.Raycast(((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.Find("ShootPointer")).transform.position, ForwardDirection, out HitBullet, 1f) && ((UnityEngine.Component) HitBullet.collider).tag == "enemy")
+		if (UnityEngine.Physics.Raycast(this.PlayerMovementScript.HeadCamera.transform.Find("ShootPointer").transform.position, ForwardDirection, out HitBullet, 1f) && HitBullet.collider.tag == "enemy")
 		{
 			// The damage message payload is [damage of the selected slot, this object's tag].
 			// Receivers up the hierarchy read it in that order. DontRequireReceiver means a
 			// missing handler does not raise an error.
 			UnityScript.Lang.Array ThrowingFrom = new UnityScript.Lang.Array();
 			ThrowingFrom.Add(this.ListWeapponDamage[Switch_Weapons.Selected_Weapon]);
-			ThrowingFrom.Add(((UnityEngine.Component) ((UnityEngine.Component) this).transform).tag);
-			((UnityEngine.Component) ((UnityEngine.Component) HitBullet.collider).transform).SendMessageUpwards("GetDamage", ThrowingFrom, UnityEngine.SendMessageOptions.DontRequireReceiver);
-			UnityEngine.GameObject.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("Effects/Blood", typeof(UnityEngine.GameObject))), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal));
+			ThrowingFrom.Add(this.transform.tag);
+			HitBullet.collider.transform.SendMessageUpwards("GetDamage", ThrowingFrom, UnityEngine.SendMessageOptions.DontRequireReceiver);
+			UnityEngine.GameObject.Instantiate(UnityEngine.Resources.Load("Effects/Blood", typeof(UnityEngine.GameObject)), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal));
 		}
 	}
 	
@@ -261,25 +261,25 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void StartFire()
 	{
-		((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
+		((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Shoot);
 		// The ray starts at ShootPointer, but its direction is the head camera's forward, so shots
 		// follow the view.
-		UnityEngine.Vector3 ForwardDirection = ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.TransformDirection(new UnityEngine.Vector3(0, 0, 1));
+		UnityEngine.Vector3 ForwardDirection = this.PlayerMovementScript.HeadCamera.transform.TransformDirection(new UnityEngine.Vector3(0, 0, 1));
 		UnityEngine.RaycastHit HitBullet = default(UnityEngine.RaycastHit);
 		
-		if (UnityEngine.Physics.Raycast(((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).transform.Find("ShootPointer")).transform.position, ForwardDirection, out HitBullet, 100))
-			if (((UnityEngine.Component) HitBullet.collider).tag == "enemy" || ((UnityEngine.Component) HitBullet.collider).tag == "CharacterHead")
+		if (UnityEngine.Physics.Raycast(this.PlayerMovementScript.HeadCamera.transform.Find("ShootPointer").transform.position, ForwardDirection, out HitBullet, 100))
+			if (HitBullet.collider.tag == "enemy" || HitBullet.collider.tag == "CharacterHead")
 			{
 				UnityScript.Lang.Array ThrowingFrom = new UnityScript.Lang.Array();
 				ThrowingFrom.Add(this.ListWeapponDamage[Switch_Weapons.Selected_Weapon]);
-				ThrowingFrom.Add(((UnityEngine.Component) ((UnityEngine.Component) this).transform).tag);
-				((UnityEngine.Component) ((UnityEngine.Component) HitBullet.collider).transform).SendMessageUpwards("GetDamage", ThrowingFrom, UnityEngine.SendMessageOptions.DontRequireReceiver);
-				UnityEngine.GameObject.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("Effects/Blood", typeof(UnityEngine.GameObject))), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal));
+				ThrowingFrom.Add(this.transform.tag);
+				HitBullet.collider.transform.SendMessageUpwards("GetDamage", ThrowingFrom, UnityEngine.SendMessageOptions.DontRequireReceiver);
+				UnityEngine.GameObject.Instantiate(UnityEngine.Resources.Load("Effects/Blood", typeof(UnityEngine.GameObject)), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal));
 			}
-			else if (((UnityEngine.Component) HitBullet.collider).tag != "Block" && ((UnityEngine.Component) HitBullet.collider).tag != "PCPlayer" && ((UnityEngine.Component) HitBullet.collider).tag != "Player")
+			else if (HitBullet.collider.tag != "Block" && HitBullet.collider.tag != "PCPlayer" && HitBullet.collider.tag != "Player")
 			{
-				UnityEngine.GameObject ShootSmokeGO = ((UnityEngine.GameObject) ((UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("Effects/Smoke", typeof(UnityEngine.GameObject))), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal))));
-				UnityEngine.GameObject WallSightGO = ((UnityEngine.GameObject) ((UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) ((UnityEngine.GameObject) UnityEngine.Resources.Load("WallSights/WallSight", typeof(UnityEngine.GameObject))), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal))));
+				UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Effects/Smoke", typeof(UnityEngine.GameObject)), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal));
+				UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WallSights/WallSight", typeof(UnityEngine.GameObject)), HitBullet.point, UnityEngine.Quaternion.FromToRotation(UnityEngine.Vector3.up, HitBullet.normal));
 			}
 	}
 	
@@ -294,22 +294,22 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		{
 			// If scoped, the scope is dropped first: sensitivity, cursor, HUD offset, body
 			// visibility and field of view all go back to the same values the unzoom branch uses.
-			if (((UnityEngine.Behaviour) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture).enabled)
+			if (UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.enabled)
 			{
 				this.PlayerMovementScript.sensitivityX = 10;
-				((MouseLook) ((MouseLook) ((UnityEngine.Component) ((UnityEngine.Component) this.transform).transform.Find("RotationController")).GetComponent(typeof(MouseLook)))).sensitivityY = 15;
-				((UnityEngine.Behaviour) ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture).enabled = false;
-				((UnityEngine.Behaviour) ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Cursor")).guiTexture).enabled = true;
-				UnityEngine.Vector2 BulletsOffset = ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets")).guiText.pixelOffset;
+				((MouseLook) this.transform.Find("RotationController").GetComponent(typeof(MouseLook))).sensitivityY = 15;
+				UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.enabled = false;
+				UnityEngine.GameObject.Find("GUI_Player").transform.Find("Cursor").guiTexture.enabled = true;
+				UnityEngine.Vector2 BulletsOffset = UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.pixelOffset;
 				BulletsOffset.x = 205;
-				((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets")).guiText.pixelOffset = BulletsOffset;
+				UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.pixelOffset = BulletsOffset;
 				this.ShowHidePlayer(true);
-				((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).camera.fieldOfView = 60;
+				this.PlayerMovementScript.HeadCamera.camera.fieldOfView = 60;
 			}
 			
 			// The Reload animation also blocks all shooting through the check in Update.
 			this.PlayerMovementScript.Movement_Upper = this.PlayerMovementScript.AnimationsNames.Reload;
-			((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Reload);
+			((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Reload);
 			this.ListWeapponStore[Switch_Weapons.Selected_Weapon] = this.ListWeapponStore[Switch_Weapons.Selected_Weapon] - 1;
 			this.ListWeapponBullets[Switch_Weapons.Selected_Weapon] = this.ListWeapponBulletsOrginal[Switch_Weapons.Selected_Weapon];
 			UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.ListWeapponStore[Switch_Weapons.Selected_Weapon].ToString(), "/"), this.ListWeapponBullets[Switch_Weapons.Selected_Weapon].ToString());
@@ -321,41 +321,41 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ZoomInOut()
 	{
-		if (! ((UnityEngine.Behaviour) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture).enabled)
+		if (! UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.enabled)
 		{
-			UnityEngine.Vector2 BulletsOffset = ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets")).guiText.pixelOffset;
+			UnityEngine.Vector2 BulletsOffset = UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.pixelOffset;
 			// The ammo text moves to x=5 while scoped and returns to x=205 when unscoped.
 			BulletsOffset.x = 5;
-			((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets")).guiText.pixelOffset = BulletsOffset;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.pixelOffset = BulletsOffset;
 			// Mouse sensitivity drops to 2/2 while zoomed and returns to 10/15 when unzoomed.
 			this.PlayerMovementScript.sensitivityX = 2;
-			((MouseLook) ((MouseLook) ((UnityEngine.Component) ((UnityEngine.Component) this.transform).transform.Find("RotationController")).GetComponent(typeof(MouseLook)))).sensitivityY = 2;
-			((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay("zoom");
-			UnityEngine.Rect ScopeWidthInset = ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture.pixelInset;
+			((MouseLook) this.transform.Find("RotationController").GetComponent(typeof(MouseLook))).sensitivityY = 2;
+			((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay("zoom");
+			UnityEngine.Rect ScopeWidthInset = UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.pixelInset;
 			// The overlay is sized to the screen, plus 5 pixels in width.
 			ScopeWidthInset.width = UnityEngine.Screen.width + 5;
-			((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture.pixelInset = ScopeWidthInset;
-			UnityEngine.Rect ScopeHeightInset = ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture.pixelInset;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.pixelInset = ScopeWidthInset;
+			UnityEngine.Rect ScopeHeightInset = UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.pixelInset;
 			ScopeHeightInset.height = UnityEngine.Screen.height;
-			((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture.pixelInset = ScopeHeightInset;
-			((UnityEngine.Behaviour) ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture).enabled = true;
-			((UnityEngine.Behaviour) ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Cursor")).guiTexture).enabled = false;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.pixelInset = ScopeHeightInset;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.enabled = true;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("Cursor").guiTexture.enabled = false;
 			// The player's own body and weapon are hidden so they do not block the scoped view.
 			// The field of view halves from 60 to 30.
 			this.ShowHidePlayer(false);
-			((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).camera.fieldOfView = 30;
+			this.PlayerMovementScript.HeadCamera.camera.fieldOfView = 30;
 		}
 		else
 		{
-			UnityEngine.Vector2 BulletsOffset = ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets")).guiText.pixelOffset;
+			UnityEngine.Vector2 BulletsOffset = UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.pixelOffset;
 			BulletsOffset.x = 205;
-			((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets")).guiText.pixelOffset = BulletsOffset;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.pixelOffset = BulletsOffset;
 			this.PlayerMovementScript.sensitivityX = 10;
-			((MouseLook) ((MouseLook) ((UnityEngine.Component) ((UnityEngine.Component) this.PlayerMovementScript).transform.Find("RotationController")).GetComponent(typeof(MouseLook)))).sensitivityY = 15;
-			((UnityEngine.Behaviour) ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope")).guiTexture).enabled = false;
-			((UnityEngine.Behaviour) ((UnityEngine.Component) UnityEngine.GameObject.Find("GUI_Player").transform.Find("Cursor")).guiTexture).enabled = true;
+			((MouseLook) this.PlayerMovementScript.transform.Find("RotationController").GetComponent(typeof(MouseLook))).sensitivityY = 15;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("SniperScope").guiTexture.enabled = false;
+			UnityEngine.GameObject.Find("GUI_Player").transform.Find("Cursor").guiTexture.enabled = true;
 			this.ShowHidePlayer(true);
-			((UnityEngine.Component) this.PlayerMovementScript.HeadCamera).camera.fieldOfView = 60;
+			this.PlayerMovementScript.HeadCamera.camera.fieldOfView = 60;
 		}
 	}
 	
@@ -366,7 +366,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 	public virtual void StartWeapon(int WeaponIndex)
 	{
 		Switch_Weapons.Selected_Weapon = WeaponIndex;
-		((Switch_Weapons) ((Switch_Weapons) ((UnityEngine.Component) this.WeaponsHandel).GetComponent(typeof(Switch_Weapons)))).NumberEntered = WeaponIndex;
+		((Switch_Weapons) this.WeaponsHandel.GetComponent(typeof(Switch_Weapons))).NumberEntered = WeaponIndex;
 		this.WeaponName = this.ListWeapponNemes[WeaponIndex];
 		
 		int counter = 0;
@@ -374,13 +374,13 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		{
 			// The loop walks every child of WeaponsHandel. Children with any other name are
 			// deactivated.
-			if (counter > ((UnityEngine.Component) this.WeaponsHandel).transform.childCount - 1)
+			if (counter > this.WeaponsHandel.transform.childCount - 1)
 				break;
 			
-			if (((UnityEngine.Object) ((UnityEngine.Component) this.WeaponsHandel).transform.GetChild(counter)).name == this.WeaponName)
-				((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.GetChild(counter)).gameObject.SetActive(true);
+			if (this.WeaponsHandel.transform.GetChild(counter).name == this.WeaponName)
+				this.WeaponsHandel.transform.GetChild(counter).gameObject.SetActive(true);
 			else
-				((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.GetChild(counter)).gameObject.SetActive(false);
+				this.WeaponsHandel.transform.GetChild(counter).gameObject.SetActive(false);
 			
 			counter++;
 		}
@@ -389,9 +389,9 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		// WeaponUp blocks shooting until the animation changes state.
 		this.PlayerMovementScript.Movement_Upper = this.PlayerMovementScript.AnimationsNames.WeaponUp;
 		UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.ListWeapponStore[WeaponIndex].ToString(), "/"), this.ListWeapponBullets[WeaponIndex].ToString());
-		((UnityEngine.Behaviour) UnityEngine.GameObject.Find("Bullets").guiText).enabled = true;
-		UnityEngine.GameObject.Find("Weapons").guiTexture.texture = ((Switch_Weapons) ((Switch_Weapons) ((UnityEngine.Component) this.WeaponsHandel).GetComponent(typeof(Switch_Weapons)))).GUI_Weapon_3;
-		((WeaponsSounds) ((WeaponsSounds) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).GetComponent(typeof(WeaponsSounds)))).AudioPlay(this.PlayerMovementScript.AnimationsNames.WeaponUp);
+		UnityEngine.GameObject.Find("Bullets").guiText.enabled = true;
+		UnityEngine.GameObject.Find("Weapons").guiTexture.texture = ((Switch_Weapons) this.WeaponsHandel.GetComponent(typeof(Switch_Weapons))).GUI_Weapon_3;
+		((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.WeaponUp);
 	}
 	
 	/// <summary>
@@ -399,28 +399,28 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void ShowHidePlayer(bool State)
 	{
-		((UnityEngine.Component) this.BodyParts.Body).renderer.enabled = State;
-		((UnityEngine.Component) this.BodyParts.Head).renderer.enabled = State;
-		((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).renderer.enabled = State;
+		this.BodyParts.Body.renderer.enabled = State;
+		this.BodyParts.Head.renderer.enabled = State;
+		this.WeaponsHandel.transform.Find(this.WeaponName).renderer.enabled = State;
 		
 		int counter = 0;
 		while (true)
 		{
-			if (counter > ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.childCount - 1)
+			if (counter > this.WeaponsHandel.transform.Find(this.WeaponName).transform.childCount - 1)
 				break;
 			
 			// Children without a renderer are skipped.
-			if (((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.GetChild(counter)).renderer)
-				((UnityEngine.Component) ((UnityEngine.Component) ((UnityEngine.Component) this.WeaponsHandel).transform.Find(this.WeaponName)).transform.GetChild(counter)).renderer.enabled = State;
+			if (this.WeaponsHandel.transform.Find(this.WeaponName).transform.GetChild(counter).renderer)
+				this.WeaponsHandel.transform.Find(this.WeaponName).transform.GetChild(counter).renderer.enabled = State;
 			
 			counter++;
 		}
 		
 		// Hands are optional, and only assigned hands are toggled.
 		if (this.BodyParts.RightHand != null)
-			((UnityEngine.Component) this.BodyParts.RightHand).renderer.enabled = State;
+			this.BodyParts.RightHand.renderer.enabled = State;
 		
 		if (this.BodyParts.LeftHand != null)
-			((UnityEngine.Component) this.BodyParts.LeftHand).renderer.enabled = State;
+			this.BodyParts.LeftHand.renderer.enabled = State;
 	}
 }
