@@ -23,12 +23,12 @@ public class Bullets : MonoBehaviour {
 				}
 				// Only enemy and PCPlayer hits spawn blood; Player hits show no effect.
 				if (hit.collider.tag == "enemy" || hit.collider.tag == "PCPlayer"){
-					GameObject Prefab_ImpactEffect  =  (GameObject)Instantiate(Resources.Load("Effects/Blood", typeof(GameObject)), hit.point,   Quaternion.identity );
+					Instantiate(Resources.Load("Effects/Blood", typeof(GameObject)), hit.point,   Quaternion.identity );
 				}
 			}else{
 				// Other surfaces get smoke and a wall mark aligned to the hit normal.
-				GameObject Prefab_ImpactEffec  =  (GameObject)Instantiate(Resources.Load("Effects/Smoke", typeof(GameObject)), hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
-				GameObject Prefab_WallSight    =  (GameObject)Instantiate(Resources.Load("WallSights/WallSight", typeof(GameObject)), hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
+				Instantiate(Resources.Load("Effects/Smoke", typeof(GameObject)), hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
+				Instantiate(Resources.Load("WallSights/WallSight", typeof(GameObject)), hit.point, Quaternion.FromToRotation(Vector3.up, hit.normal));
 			}
 				
 			// Destroys the parent, so this script must sit on a child of the bullet.

@@ -32,34 +32,21 @@ public class Fade_Out : MonoBehaviour
     
     public void Start()
     {
-        int width = Screen.width;
         // Stretches the texture to fill the screen; height and width are set in separate
         // copy-modify-assign steps because pixelInset is a struct.
         Rect pixelInset = this.guiTexture.pixelInset;
-        int num;
-        Rect rect;
-        int num2;
-        Color color;
-        float width2;
-        pixelInset.width = width2 = width;
-        Rect pixelInset2;
-        this.guiTexture.pixelInset = pixelInset2 = pixelInset;
-        num = Screen.height;
-        rect = this.guiTexture.pixelInset;
-        float height;
-        rect.height = height = num;
-        Rect pixelInset3;
-        this.guiTexture.pixelInset = pixelInset3 = rect;
+        pixelInset.width = Screen.width;
+        this.guiTexture.pixelInset = pixelInset;
+        Rect rect = this.guiTexture.pixelInset;
+        rect.height = Screen.height;
+        this.guiTexture.pixelInset = rect;
         // Starts fully transparent on the first image; index 1 means Story_1 is whatever texture
         // the GUITexture already holds.
         this.index = 1;
         this.Steps = 0;
-        num2 = 0;
-        color = this.guiTexture.color;
-        float a;
-        color.a = a = (float)num2;
-        Color color2;
-        this.guiTexture.color = color2 = color;
+        Color color = this.guiTexture.color;
+        color.a = 0;
+        this.guiTexture.color = color;
         this.guiTexture.enabled = true;
     }
 
@@ -81,10 +68,8 @@ public class Fade_Out : MonoBehaviour
                 // on frame rate.
                 float a = this.guiTexture.color.a + 0.007f;
                 Color color = this.guiTexture.color;
-                float a2;
-                color.a = a2 = a;
-                Color color2;
-                this.guiTexture.color = color2 = color;
+                color.a = a;
+                this.guiTexture.color = color;
             }
             else
             {
@@ -98,12 +83,10 @@ public class Fade_Out : MonoBehaviour
             if (this.guiTexture.color.a > 0)
             {
                 // Alpha can step slightly below zero before the image is swapped.
-                float a3 = this.guiTexture.color.a - 0.007f;
-                Color color3 = this.guiTexture.color;
-                float a4;
-                color3.a = a4 = a3;
-                Color color4;
-                this.guiTexture.color = color4 = color3;
+                float a = this.guiTexture.color.a - 0.007f;
+                Color color = this.guiTexture.color;
+                color.a = a;
+                this.guiTexture.color = color;
             }
             else
             {

@@ -25,7 +25,7 @@ public class FireBall : MonoBehaviour{
 			if (hitCollider.tag=="PCPlayer" || hitCollider.tag=="Player")
 				hitCollider.collider.SendMessageUpwards("GetDamage",(int)(explosionDamage-distance),SendMessageOptions.DontRequireReceiver);
 		}
-		var FX=(Transform)Instantiate(Explosion,transform.position,Quaternion.identity);
+		Instantiate(Explosion,transform.position,Quaternion.identity);
 		Object.Destroy(gameObject);
 	}
 	public void DestorySelf(){

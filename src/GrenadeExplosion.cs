@@ -41,7 +41,7 @@ public class GrenadeExplosion : MonoBehaviour {
 				hit.collider.SendMessageUpwards("GetDamage", Array0,SendMessageOptions.DontRequireReceiver);
 		}
 		
-		Transform expl  =  (Transform)Instantiate(Explosion, transform.position, Quaternion.identity);
+		Instantiate(Explosion, transform.position, Quaternion.identity);
 
 		Destroy(gameObject);
 	}

@@ -8,7 +8,7 @@ public class HideRenderer : MonoBehaviour {
 	public void  Start (){
 		// Hides direct children only, and each child must have a renderer.
 		for(int Model_Counter  =  0; Model_Counter<=this.transform.childCount-1 ; Model_Counter++) {
-			((( Transform )transform.GetChild(Model_Counter)).renderer).enabled = false;
+			transform.GetChild(Model_Counter).renderer.enabled = false;
 		}
 	}
 }

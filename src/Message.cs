@@ -17,9 +17,9 @@ public class Message : MonoBehaviour {
 	
 	public void  Start (){
 		// Starts parked at y -0.05, the hidden end of the slide.
-		float tempVar = -0.05f;
-		Vector3 vectorTemp = ((Vector3)(this.transform.position));
-		vectorTemp.y = tempVar; this.transform.position  =  vectorTemp;
+		Vector3 position = this.transform.position;
+		position.y = -0.05f;
+		this.transform.position  =  position;
 	}
 	
 	
@@ -29,9 +29,9 @@ public class Message : MonoBehaviour {
 	/// </summary>
 	public void ShowMessage ( string  TextPath ,  bool  Show  ,  float  HideTime  ){
 		if (Show == true) {
-			(( GUITexture )(this.guiTexture)).enabled  =  true;
-			(( GUITexture )((( Transform )Text).guiTexture)).enabled  =  true;
-			((( Transform )Text).guiTexture).texture  =  ((  Texture2D )Resources.Load("ShowTexts/" + TextPath, typeof( Texture2D )));
+			this.guiTexture.enabled  =  true;
+			Text.guiTexture.enabled  =  true;
+			Text.guiTexture.texture  =  (Texture2D)Resources.Load("ShowTexts/" + TextPath, typeof(Texture2D));
 			Showing_Message  =  true;
 			// A new show cancels a hide under way, or one still due from an earlier show.
 			Hide_Message  =  false;
@@ -51,9 +51,9 @@ public class Message : MonoBehaviour {
 		if (Showing_Message == true){
 			// Moves 0.005 per frame, so the 0.1 travel takes about 20 frames.
 			if  ((this.transform.position.y >= 0.05f) == false)  {
-				float tempVar = ((this.transform.position.y + ShowHideSpeed));
-				Vector3 vectorTemp = ((Vector3)(this.transform.position));
-				vectorTemp.y = tempVar; this.transform.position  =  vectorTemp;
+				Vector3 position = this.transform.position;
+				position.y = position.y + ShowHideSpeed;
+				this.transform.position  =  position;
 			}else {
 				Showing_Message  =  false;
 			}
@@ -64,17 +64,17 @@ public class Message : MonoBehaviour {
 				
 				
 				if ((this.transform.position.y <= -0.05f)  ==  false) {
-					float tempVar = ((this.transform.position.y - ShowHideSpeed));
-					Vector3 vectorTemp = ((Vector3)(this.transform.position));
-					vectorTemp.y = tempVar; this.transform.position  =  vectorTemp;
+					Vector3 position = this.transform.position;
+					position.y = position.y - ShowHideSpeed;
+					this.transform.position  =  position;
 				}else {
 					
 					// Both textures are disabled only once the panel is fully off screen.
 					Hide_Message  =  false;
 						
 					
-					(( GUITexture )(this.guiTexture)).enabled  =  false;
-					(( GUITexture )((( Transform )Text).guiTexture)).enabled  =  false;
+					this.guiTexture.enabled  =  false;
+					Text.guiTexture.enabled  =  false;
 				}
 
 			}

@@ -54,8 +54,8 @@ public class MouseLook : MonoBehaviour {
 	
 	public void  Start (){
 		// Stops physics from tipping the body, so only this script rotates it.
-		if ((  Rigidbody )(this.rigidbody)  !=  null) {
-			(this.rigidbody).freezeRotation  =  true;
+		if (this.rigidbody  !=  null) {
+			this.rigidbody.freezeRotation  =  true;
 		}
 	}
 }

@@ -178,7 +178,7 @@ DiedNumber = DiedNumber+ 1;
 // the level.
 if (DiedNumber==1)
 {
-  	MessageWhenDied.guiTexture.texture =(Texture)MSG_1;
+  	MessageWhenDied.guiTexture.texture =MSG_1;
 	MessageWhenDied.guiTexture.enabled =true;
 
  Invoke("PlayerAlive",4);	
@@ -186,7 +186,7 @@ if (DiedNumber==1)
 else if (DiedNumber==2)
 {
 	
- 	MessageWhenDied.guiTexture.texture =(Texture)MSG_2;
+ 	MessageWhenDied.guiTexture.texture =MSG_2;
 	MessageWhenDied.guiTexture.enabled =true;
 
  Invoke("PlayerAlive",4);	

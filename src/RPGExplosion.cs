@@ -44,7 +44,7 @@ public class RPGExplosion : MonoBehaviour {
 				hit.collider.SendMessageUpwards("GetDamage", Array0,SendMessageOptions.DontRequireReceiver);
 		}
 		
-		Transform expl  =  (Transform)Instantiate(Explosion, transform.position, Quaternion.identity);
+		Instantiate(Explosion, transform.position, Quaternion.identity);
 
 		Destroy(gameObject);
 	}

@@ -17,29 +17,16 @@ public class SplashScreen : MonoBehaviour
     
     public void Start()
     {
-        int width = Screen.width;
         Rect pixelInset = this.guiTexture.pixelInset;
-        int num;
-        Rect rect;
-        int num2;
-        Color color;
-        float width2;
-        pixelInset.width = width2 = width;
-        Rect pixelInset2;
-        this.guiTexture.pixelInset = pixelInset2 = pixelInset;
-        num = Screen.height;
-        rect = this.guiTexture.pixelInset;
-        float height;
-        rect.height = height = num;
-        Rect pixelInset3;
-        this.guiTexture.pixelInset = pixelInset3 = rect;
+        pixelInset.width = Screen.width;
+        this.guiTexture.pixelInset = pixelInset;
+        Rect rect = this.guiTexture.pixelInset;
+        rect.height = Screen.height;
+        this.guiTexture.pixelInset = rect;
         this.Steps = 0;
-        num2 = 0;
-        color = this.guiTexture.color;
-        float a;
-        color.a = a = (float)num2;
-        Color color2;
-        this.guiTexture.color = color2 = color;
+        Color color = this.guiTexture.color;
+        color.a = 0;
+        this.guiTexture.color = color;
         this.guiTexture.enabled = true;
         // Update does nothing until this flag is set.
         this.StartLogos = true;
@@ -58,10 +45,8 @@ public class SplashScreen : MonoBehaviour
                     // Fades in 0.006 per frame, about 84 frames to reach 0.5.
                     float a = this.guiTexture.color.a + 0.006f;
                     Color color = this.guiTexture.color;
-                    float a2;
-                    color.a = a2 = a;
-                    Color color2;
-                    this.guiTexture.color = color2 = color;
+                    color.a = a;
+                    this.guiTexture.color = color;
                 }
                 else
                 {
@@ -76,12 +61,10 @@ public class SplashScreen : MonoBehaviour
                 {
                     // Fades out faster than it fades in, 0.008 per frame, about 63 frames from
                     // 0.5.
-                    float a3 = this.guiTexture.color.a - 0.008f;
-                    Color color3 = this.guiTexture.color;
-                    float a4;
-                    color3.a = a4 = a3;
-                    Color color4;
-                    this.guiTexture.color = color4 = color3;
+                    float a = this.guiTexture.color.a - 0.008f;
+                    Color color = this.guiTexture.color;
+                    color.a = a;
+                    this.guiTexture.color = color;
                 }
                 else
                 {

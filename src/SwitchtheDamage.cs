@@ -4,7 +4,7 @@ public class SwitchTheDamage : MonoBehaviour{
 	public Transform MainCharacter;
 	public void Start(){
 		// Tagging as enemy makes fireballs pass through this part instead of exploding.
-		transform.transform.tag="enemy";
+		transform.tag="enemy";
 	}
 	public void GetDamage(UnityScript.Lang.Array ArrayInfo){
 		// Forwards damage info unchanged to the main character.
