@@ -16,14 +16,14 @@ public class CreateEnemy : MonoBehaviour {
     {
         if (Active)
         {
-            // Active is cleared at once so Update schedules only one chain of spawns. CreateSelton
+            // Active is cleared at once so Update schedules only one chain of spawns. SpawnEnemy
             // then schedules itself again.
             Active = false;
-            Invoke("CreateSelton", 0.5f);
+            Invoke("SpawnEnemy", 0.5f);
         }
     }
 
-    public void CreateSelton()
+    public void SpawnEnemy()
     {
         // While paused no spawn happens and the count is kept. The call simply retries after
         // CreatingTime seconds.
@@ -35,7 +35,7 @@ public class CreateEnemy : MonoBehaviour {
             //Checks if every thing is alright and createing a new enemy orby interval            
             if (Count > 0)
             {
-                Invoke("CreateSelton", CreatingTime);
+                Invoke("SpawnEnemy", CreatingTime);
             }
             else
                 Active = false;
@@ -53,6 +53,6 @@ public class CreateEnemy : MonoBehaviour {
             }
         }
         else
-            Invoke("CreateSelton", CreatingTime);
+            Invoke("SpawnEnemy", CreatingTime);
     }
 }

@@ -36,9 +36,9 @@ public class DragonController : MonoBehaviour{
 		CurrentAnimation=Stand;
 		// Bar width is Health/2 in integer pixels, so the starting 700 gives 350 and an odd health
 		// like 99 gives 49.
-		var modelWidth=(Health/2);
+		var barWidth=(Health/2);
 		var guiPixelInset=GUIBlood.pixelInset;
-		guiPixelInset.width=modelWidth;
+		guiPixelInset.width=barWidth;
 		GUIBlood.pixelInset=guiPixelInset;
 		audio.clip=Sound_Dragon_Intro;
 		audio.Play();
@@ -118,13 +118,13 @@ public class DragonController : MonoBehaviour{
 		CurrentAnimation=Stand;
 	}
 	public void GetDamage(UnityScript.Lang.Array ArrayInfo){
-		var Damage=int.Parse(ArrayInfo[0].ToString());
+		var damage=int.Parse(ArrayInfo[0].ToString());
 		var source=ArrayInfo[1].ToString();
 		// Health can go below zero; the bar width then becomes negative.
-		Health-=Damage;
-		var modelWidth=(Health/2);
+		Health-=damage;
+		var barWidth=(Health/2);
 		var guiPixelInset=GUIBlood.pixelInset;
-		guiPixelInset.width=modelWidth;
+		guiPixelInset.width=barWidth;
 		GUIBlood.pixelInset=guiPixelInset;
 	}
 }

@@ -89,11 +89,11 @@ public partial class EnemyController : MonoBehaviour{
 			if (!hitCollider)continue;
 			if(hitCollider.tag =="PCPlayer" || hitCollider.tag =="Player"){
 				if(Vector3.Distance(transform.position,hitCollider.transform.position)<distance){
-					var isPCaracterLife=false;
+					var isUnderAttack=false;
 					// A PCPlayer already marked UnderAttack is skipped, so allies are not shared
 					// between enemies.
-					if(hitCollider.tag=="PCPlayer") isPCaracterLife=((PC_Player)hitCollider.collider.GetComponent(typeof(PC_Player))).UnderAttack;
-					if(!isPCaracterLife){
+					if(hitCollider.tag=="PCPlayer") isUnderAttack=((PC_Player)hitCollider.collider.GetComponent(typeof(PC_Player))).UnderAttack;
+					if(!isUnderAttack){
 						theTarget=hitCollider.transform;
 						distance=Vector3.Distance(transform.position,hitCollider.transform.position);
 					}

@@ -7,16 +7,16 @@ public class FireBall : MonoBehaviour{
 	private bool done;
 	public void Awake(){
 		// Removes a fireball that never hits anything after five seconds.
-		Invoke("DestorySelf",5f);
+		Invoke("DestroySelf",5f);
 	}
 	public void OnCollisionEnter(Collision collision){
 		// Hits on objects tagged enemy are ignored; done makes the explosion run only once.
 		if(collision.transform.tag!="enemy"){
-			if(!done) Destory();
+			if(!done) Explode();
 			done=true;
 		}
 	}
-	public void Destory(){
+	public void Explode(){
 		var pos=transform.position;
 		var hitColliders=Physics.OverlapSphere(pos,explosionRadius);
 		foreach(var hitCollider in hitColliders){
@@ -28,7 +28,7 @@ public class FireBall : MonoBehaviour{
 		Instantiate(Explosion,transform.position,Quaternion.identity);
 		Object.Destroy(gameObject);
 	}
-	public void DestorySelf(){
+	public void DestroySelf(){
 		Object.Destroy(gameObject);
 		}
 }

@@ -20,12 +20,12 @@ public class GrenadeExplosion : MonoBehaviour {
 
 	public void  Awake (){
 		// Fuse: explodes three seconds after spawning, whatever it touches.
-		Invoke("DestorySelf", explosionTime);
+		Invoke("Explode", explosionTime);
 	}
 	
 	
 	
-	public void DestorySelf (){
+	public void Explode (){
 		Vector3 explosionPos  =  transform.position;
 		// Every collider within radius 4 takes full damage, with no falloff.
 		Collider[] colliders = Physics.OverlapSphere(explosionPos, explosionRadius);

@@ -27,9 +27,9 @@ public class Player_Movments : MonoBehaviour
 	private float PlayerY;
 	private float HeightOFController;
 	private float Controller_center_y;
-	private bool Crouch;
+	private bool StandingUp;
 	private bool AmJumpping;
-	private bool ImRuning;
+	private bool ImMoving;
 	private bool ImCrouchStanding;
 	private float lastYTravelDistance;
 	private float lastYPosition;
@@ -187,7 +187,7 @@ public class Player_Movments : MonoBehaviour
 						controller.center = center;
 						controller.height = HeightOFController;
 						controller.slopeLimit = Slope;
-						Crouch = false;
+						StandingUp = false;
 						speed = 4;
 						ImCrouchStanding = false;
 					}
@@ -240,7 +240,7 @@ public class Player_Movments : MonoBehaviour
 			{
 				if ((controller.height < HeightOFController))
 				{
-					Crouch = true;
+					StandingUp = true;
 					Movement_Legs = AnimationsNames.Stand;
 					if (ExceptTheseAnimations())
 					{
@@ -251,7 +251,7 @@ public class Player_Movments : MonoBehaviour
 			}
 			// Standing up is gradual: 0.1 height and 0.01 y per frame until full height, then the
 			// saved y, center and slope limit are restored.
-			if (Crouch)
+			if (StandingUp)
 			{
 				if ((controller.height < HeightOFController))
 				{
@@ -270,7 +270,7 @@ public class Player_Movments : MonoBehaviour
 					controller.center = center;
 					controller.height = HeightOFController;
 					controller.slopeLimit = Slope;
-					Crouch = false;
+					StandingUp = false;
 					ImCrouchStanding = false;
 				}
 			}
@@ -278,7 +278,7 @@ public class Player_Movments : MonoBehaviour
 			// rebuilt from input each frame, which clears it.
 			moveDirection.y = (moveDirection.y - (gravity * Time.deltaTime));
 			controller.Move(moveDirection * Time.deltaTime);
-			// ImRuning marks any directional input, so the Stand reset below runs once when input
+			// ImMoving marks any directional input, so the Stand reset below runs once when input
 			// stops and not every idle frame.
 			if ((Input.GetAxis("Horizontal") != 0 || Input.GetAxis("Vertical") != 0))
 			{
@@ -316,7 +316,7 @@ public class Player_Movments : MonoBehaviour
 						}
 					}
 				}
-				ImRuning = true;
+				ImMoving = true;
 			}
 			else if (!AmJumpping && Input.GetKey(KeyCode.LeftControl))
 			{
@@ -326,9 +326,9 @@ public class Player_Movments : MonoBehaviour
 					Movement_Upper = AnimationsNames.Stand_Crouch;
 				}
 			}
-			else if (ImRuning)
+			else if (ImMoving)
 			{
-				ImRuning = false;
+				ImMoving = false;
 				Movement_Legs = AnimationsNames.Stand;
 				if (ExceptTheseAnimations())
 				{

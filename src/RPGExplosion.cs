@@ -18,17 +18,17 @@ public class RPGExplosion : MonoBehaviour {
 	
 	public void  Awake (){
 		// Vanishes after five seconds without exploding if it hits nothing.
-		Invoke("DestorySelf", 5);
+		Invoke("DestroySelf", 5);
 	}
 	
 	public void  OnCollisionEnter ( Collision collision  ){
 		// Touching the collider named ThrowingName does not detonate it.
 		if (ThrowingName != collision.collider.name) {
-			Destory();
+			Explode();
 		}
 	}
 	
-	public void Destory (){
+	public void Explode (){
 		Vector3 explosionPos  =  transform.position;
 		// Radius 6 is larger than the grenade's 4, and damage is the same anywhere inside it.
 		Collider[] colliders = Physics.OverlapSphere(explosionPos, explosionRadius);
@@ -49,7 +49,7 @@ public class RPGExplosion : MonoBehaviour {
 		Destroy(gameObject);
 	}
 	
-	public void  DestorySelf (){
+	public void  DestroySelf (){
 		Destroy(gameObject);
 	}
 }
