@@ -70,11 +70,4 @@ public class MixingAnimations : MonoBehaviour {
 
     }
 
-	public virtual void Main () { }
-	 
-	
-	
-      
-
-
   }

@@ -264,11 +264,4 @@ GamePlay.StopMusic=false;
 
 
 
-	public virtual void Main () { }
-	 
-	
-	
-      
-
-
   }

@@ -375,8 +375,4 @@ public class Player_Movments : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
