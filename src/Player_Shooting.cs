@@ -1,7 +1,6 @@
 using System;
 using UnityScript.Lang;
 using System.Collections;
-using Boo.Lang.Runtime;
 using System.Collections.Generic;
 
 [Serializable]
@@ -38,7 +37,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		// The player starts on slot 3. The HUD text is "store/bullets", so 4 magazines with 10
 		// rounds shows "4/10".
 		WeaponName = ListWeapponNemes[3];
-		UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(ListWeapponStore[3].ToString(), "/"), ListWeapponBullets[3].ToString());
+		UnityEngine.GameObject.Find("GUI_Player").transform.Find("Bullets").guiText.text = ListWeapponStore[3].ToString() + "/" + ListWeapponBullets[3].ToString();
 	}
 	
 	public virtual void Update()
@@ -105,7 +104,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 			{
 				this.PlayerMovementScript.Movement_Upper = this.PlayerMovementScript.AnimationsNames.Shoot;
 				this.ListWeapponBullets[2] = this.ListWeapponBullets[2] - 1;
-				UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) this.ListWeapponStore[2], "/"), (object) this.ListWeapponBullets[2]);
+				UnityEngine.GameObject.Find("Bullets").guiText.text = this.ListWeapponStore[2] + "/" + this.ListWeapponBullets[2];
 				// The muzzle flash is parented to FirePoint so it follows the gun for its
 				// lifetime.
 				UnityEngine.Transform nShootingGunFire = ((UnityEngine.Transform) UnityEngine.Object.Instantiate(this.ShootingGunFire, this.PlayerMovementScript.WeaponsHandel.transform.Find(this.WeaponName).transform.Find("FirePoint").transform.position, UnityEngine.Quaternion.identity));
@@ -135,7 +134,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 				if (! (UnityEngine.Time.time <= this.FireRate))
 				{
 					this.ListWeapponBullets[3] = this.ListWeapponBullets[3] - 1;
-					UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.ListWeapponStore[3].ToString(), "/"), this.ListWeapponBullets[3].ToString());
+					UnityEngine.GameObject.Find("Bullets").guiText.text = this.ListWeapponStore[3].ToString() + "/" + this.ListWeapponBullets[3].ToString();
 					this.FireRate = UnityEngine.Time.time + 0.2f;
 					
 					// No muzzle flash is spawned while scoped, since the scope overlay covers the
@@ -312,7 +311,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 			((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.Reload);
 			this.ListWeapponStore[Switch_Weapons.Selected_Weapon] = this.ListWeapponStore[Switch_Weapons.Selected_Weapon] - 1;
 			this.ListWeapponBullets[Switch_Weapons.Selected_Weapon] = this.ListWeapponBulletsOrginal[Switch_Weapons.Selected_Weapon];
-			UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.ListWeapponStore[Switch_Weapons.Selected_Weapon].ToString(), "/"), this.ListWeapponBullets[Switch_Weapons.Selected_Weapon].ToString());
+			UnityEngine.GameObject.Find("Bullets").guiText.text = this.ListWeapponStore[Switch_Weapons.Selected_Weapon].ToString() + "/" + this.ListWeapponBullets[Switch_Weapons.Selected_Weapon].ToString();
 		}
 	}
 	
@@ -388,7 +387,7 @@ public class Player_Shooting : UnityEngine.MonoBehaviour
 		this.PlayerMovementScript.Damage = this.ListWeapponDamage[WeaponIndex];
 		// WeaponUp blocks shooting until the animation changes state.
 		this.PlayerMovementScript.Movement_Upper = this.PlayerMovementScript.AnimationsNames.WeaponUp;
-		UnityEngine.GameObject.Find("Bullets").guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.ListWeapponStore[WeaponIndex].ToString(), "/"), this.ListWeapponBullets[WeaponIndex].ToString());
+		UnityEngine.GameObject.Find("Bullets").guiText.text = this.ListWeapponStore[WeaponIndex].ToString() + "/" + this.ListWeapponBullets[WeaponIndex].ToString();
 		UnityEngine.GameObject.Find("Bullets").guiText.enabled = true;
 		UnityEngine.GameObject.Find("Weapons").guiTexture.texture = ((Switch_Weapons) this.WeaponsHandel.GetComponent(typeof(Switch_Weapons))).GUI_Weapon_3;
 		((WeaponsSounds) this.WeaponsHandel.transform.Find(this.WeaponName).GetComponent(typeof(WeaponsSounds))).AudioPlay(this.PlayerMovementScript.AnimationsNames.WeaponUp);

@@ -16,7 +16,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(object lhs, object rhs) => Convert.ToString(lhs) + Convert.ToString(rhs);
 		public static int UnboxInt32(object value) => Convert.ToInt32(value);
 		public static float UnboxSingle(object value) => Convert.ToSingle(value);
 	}
